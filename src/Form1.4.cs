@@ -24,7 +24,7 @@ namespace xml {
     /// Form1 の概要の説明です。
     /// </summary>
     public partial class Form1
-        : System.Windows.Forms.Form, DotNetExtender.IXmlSearchHost, DotNetExtender.ITextSearchHost
+        : System.Windows.Forms.Form, IXmlSearchHost, ITextSearchHost
     {
         /// <summary>
         /// PageSetupDialog reports margins in hundredths of an inch but, on metric systems, treats
@@ -55,7 +55,7 @@ namespace xml {
         // 「編集」メニュー「検索(F)」－「検索(D)」クリック
         private void menuEdit7_Click(object sender, System.EventArgs e) {
             if (searchDlg == null || searchDlg.IsDisposed) {
-                searchDlg = new DotNetExtender.Form.SearchDialogEx(this);
+                searchDlg = new SearchDialogEx(this);
                 searchDlg.Owner = this;
             }
 
@@ -69,7 +69,7 @@ namespace xml {
         // 「編集」メニュー「検索(F)」－「置換(R)」クリック
         private void menuEdit8_Click(object sender, System.EventArgs e) {
             if (searchDlg == null || searchDlg.IsDisposed) {
-                searchDlg = new DotNetExtender.Form.SearchDialogEx(this);
+                searchDlg = new SearchDialogEx(this);
                 searchDlg.Owner = this;
             }
             searchDlg.ChangeReplaceMode();
