@@ -11,13 +11,8 @@ using System.IO;
 using DotNetExtender.Control;
 using DotNetExtender.Form;
 using DotNetExtender.Data;
-using DotNetExtender.Core;
-using DotNetExtender.Navigation;
 using DotNetExtender.Text;
-using DotNetExtender.Resource;
 using DotNetExtender.Xml;
-using DotNetExtender.IO;
-using DotNetExtender.Encode;
 using DotNetExtender.VO;
 
 namespace xml
