@@ -53,6 +53,36 @@ namespace XmlEditor.Tests
 			}
 		}
 
+		/// <summary>Loads a file the way the command line and Open do.</summary>
+		public static bool Load(Form1 form, string path)
+		{
+			bool loaded = false;
+			Modal.Answer(delegate { loaded = (bool)Call(form, "LoadXmlFile", path); });
+			Settle(form);
+			return loaded;
+		}
+
+		/// <summary>Closes the window, answering "No" to saving.</summary>
+		public static void Close(Form1 form)
+		{
+			Modal.Answer(form.Close, Modal.Press(DialogResult.No));
+		}
+
+		/// <summary>Clicks a menu item or button of Form1 by its field name, answering its dialogs.</summary>
+		public static List<string> Click(Form1 form, string name, params Action<Form>[] answers)
+		{
+			object item = typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+			List<string> captions = Modal.Answer(delegate {
+				if (item is ToolStripItem) {
+					((ToolStripItem)item).PerformClick();
+				} else {
+					((Button)item).PerformClick();
+				}
+			}, answers);
+			Settle(form);
+			return captions;
+		}
+
 		/// <summary>Calls a private member of Form1.</summary>
 		public static object Call(Form1 form, string name, params object[] args)
 		{

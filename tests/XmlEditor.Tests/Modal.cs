@@ -18,17 +18,27 @@ namespace XmlEditor.Tests
 			List<string> captions = new List<string>();
 			HashSet<Form> seen = new HashSet<Form>();
 			int next = 0;
+			Exception failure = null;
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate {
-				foreach (Form form in Application.OpenForms) {
+				List<Form> forms = new List<Form>();
+				foreach (Form open in Application.OpenForms) {
+					forms.Add(open);
+				}
+				foreach (Form form in forms) {
 					if (!form.Modal || !form.Visible || seen.Contains(form)) {
 						continue;
 					}
 					seen.Add(form);
 					captions.Add(form.Text);
 					if (next < answers.Length) {
-						answers[next++](form);
+						try {
+							answers[next++](form);
+						} catch (Exception e) {
+							failure = failure ?? new InvalidOperationException("answer to \"" + form.Text + "\" failed", e);
+							form.DialogResult = DialogResult.Cancel;
+						}
 					} else {
 						form.DialogResult = DialogResult.Cancel;
 					}
@@ -42,7 +52,31 @@ namespace XmlEditor.Tests
 				timer.Stop();
 				timer.Dispose();
 			}
+			if (failure != null) {
+				throw failure;
+			}
 			return captions;
+		}
+
+		/// <summary>Types the file name into a file dialog (the box beside "File name:") and presses its Open or Save button.</summary>
+		public static Action<Form> FileName(string path)
+		{
+			return delegate(Form form) {
+				int y = 0;
+				foreach (Control c in form.Controls) {
+					if (c is Label && c.Text.StartsWith("File name")) {
+						y = c.Top;
+					}
+				}
+				ComboBox nameBox = null;
+				foreach (Control c in form.Controls) {
+					if (c is ComboBox && (nameBox == null || Math.Abs(c.Top - y) < Math.Abs(nameBox.Top - y))) {
+						nameBox = (ComboBox)c;
+					}
+				}
+				nameBox.Text = path;
+				((Button)form.AcceptButton).PerformClick();
+			};
 		}
 
 		/// <summary>Presses the button that gives this result.</summary>

@@ -25,7 +25,7 @@ namespace XmlEditor.Tests
 				Assert.Equal("root", ((XmlNode)tree.Nodes[0].Nodes[0].Tag).Name);
 				Assert.Contains("<item id=\"1\">first</item>", App.Get<RichTextBoxEx>(form, "richTextBox1").Text);
 			} finally {
-				form.Close();
+				App.Close(form);
 			}
 		}
 	}

@@ -101,7 +101,7 @@ namespace XmlEditor.Tests
 			Assert.False(inserted);
 			Assert.Equal(new[] { "XML検証エラー" }, captions);
 			Assert.Equal("<r><a /></r>", edit.XmlDoc.DocumentElement.OuterXml);
-			Assert.Equal(1, edit.GetRecordItemNameListBack(8).Count);
+			Assert.Single(edit.GetRecordItemNameListBack(8));
 		}
 	}
 }

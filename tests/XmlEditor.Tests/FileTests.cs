@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using DotNetExtender.Control;
+using xml;
+using Xunit;
+
+namespace XmlEditor.Tests
+{
+	/// <summary>
+	/// The File menu's jobs, clicked on Form1 as Main creates it.
+	/// </summary>
+	public class FileTests : IDisposable
+	{
+		private Form1 form = App.Start();
+
+		public void Dispose()
+		{
+			App.Close(form);
+		}
+
+		private XmlTreeView Tree
+		{
+			get { return App.Get<XmlTreeView>(form, "treeView1"); }
+		}
+
+		private string SourceText
+		{
+			get { return App.Get<RichTextBoxEx>(form, "richTextBox1").Text; }
+		}
+
+		private XmlDocument Document
+		{
+			get { return (XmlDocument)Tree.Nodes[0].Tag; }
+		}
+
+		[Fact]
+		public void NewMakesTheDocumentOfTheDeclarationPanelAndAsksBeforeDiscardingChanges()
+		{
+			App.Get<TextBox>(form, "textBox1").Text = "doc";
+			App.Click(form, "miCreateNew");
+			Assert.Equal("doc", Document.DocumentElement.Name);
+			Assert.Equal("1.0", ((XmlDeclaration)Document.FirstChild).Version);
+
+			App.Get<TextBox>(form, "textBox1").Text = "other";
+			List<string> asked = App.Click(form, "tsbNew", Modal.Press(DialogResult.Cancel));
+			Assert.Equal(new[] { "確認" }, asked);
+			Assert.Equal("doc", Document.DocumentElement.Name);
+		}
+
+		[Fact]
+		public void OpenLoadsTheChosenFileShowsOtherTextPlainAndListsRecentFilesNewestFirst()
+		{
+			string a = App.File("a.xml", "<a/>");
+			string c = App.File("c.xml", "<c/>");
+			string text = App.File("t.txt", "not < xml");
+			App.Click(form, "miOpen", Modal.FileName(a));
+			Assert.Equal("a", Document.DocumentElement.Name);
+			App.Click(form, "tsbOpen", Modal.FileName(c));
+			Assert.Equal("c", Document.DocumentElement.Name);
+
+			ToolStripItemCollection recent = App.Get<ToolStripMenuItem>(form, "miRecentUsedFile").DropDownItems;
+			Assert.Equal("1 " + c, recent[0].Text);
+			Assert.Equal("2 " + a, recent[1].Text);
+			Modal.Answer(recent[1].PerformClick);
+			App.Settle(form);
+			Assert.Equal("a", Document.DocumentElement.Name);
+
+			// the parse error, then the notice that the text is shown plain
+			List<string> said = App.Click(form, "miOpen", Modal.FileName(text), Modal.Press(DialogResult.OK), Modal.Press(DialogResult.OK));
+			Assert.Equal(3, said.Count);
+			Assert.Equal("not < xml", SourceText);
+		}
+
+		[Fact]
+		public void CloseEmptiesTheViews()
+		{
+			App.Load(form, App.File("a.xml", "<a><b/></a>"));
+			App.Click(form, "miClose");
+			Assert.Empty(Tree.Nodes);
+			Assert.Equal("", SourceText);
+		}
+
+		[Fact]
+		public void SaveAsWritesTheChosenEncodingLineSeparatorAndBom()
+		{
+			App.Load(form, App.File("a.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<a>\r\n<b>テキスト</b>\r\n</a>"));
+			string path = Path.Combine(Path.GetDirectoryName(App.File("x", "")), "saved.xml");
+			// the attribute grid counts as edited after a selection under Mono, so saving asks first
+			List<string> seen = App.Click(form, "miSaveAs", Modal.Press(DialogResult.OK), Modal.FileName(path), delegate(Form options) {
+				options.Controls.Find("rbLF", true)[0].Select();
+				((RadioButton)options.Controls.Find("rbLF", true)[0]).Checked = true;
+				((CheckBox)options.Controls.Find("ckBOM", true)[0]).Checked = true;
+				((CheckBox)options.Controls.Find("ckIndent", true)[0]).Checked = true;
+				((Button)options.Controls.Find("btOK", true)[0]).PerformClick();
+			});
+			Assert.Equal(new[] { "確認", "Save As", "保存オプション" }, seen);
+			byte[] bytes = File.ReadAllBytes(path);
+			Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, new[] { bytes[0], bytes[1], bytes[2] });
+			string saved = Encoding.UTF8.GetString(bytes, 3, bytes.Length - 3);
+			Assert.DoesNotContain("\r", saved);
+			Assert.Matches("\n +<b>テキスト</b>\n", saved);
+		}
+
+		[Fact]
+		public void SaveOverwritesTheFileAndANeverSavedDocumentGoesThroughSaveAs()
+		{
+			string path = App.File("a.xml", "<a/>");
+			App.Load(form, path);
+			App.Get<RichTextBoxEx>(form, "richTextBox1").Text = "<a><new/></a>";
+			App.Click(form, "miSyncSourceToTree");
+			App.Click(form, "tsbSave", Modal.Press(DialogResult.OK));
+			Assert.Contains("<new />", File.ReadAllText(path));
+
+			App.Get<TextBox>(form, "textBox1").Text = "fresh";
+			App.Get<TextBox>(form, "textBox2").Text = "1.0";
+			App.Click(form, "miCreateNew");
+			string second = Path.Combine(Path.GetDirectoryName(path), "fresh.xml");
+			List<string> seen = App.Click(form, "miSave", Modal.FileName(second), delegate(Form options) {
+				((Button)options.Controls.Find("btOK", true)[0]).PerformClick();
+			});
+			Assert.Equal(new[] { "Save As", "保存オプション" }, seen);
+			Assert.Contains("<fresh />", File.ReadAllText(second));
+		}
+
+		[Fact]
+		public void SaveSourceViewWritesTheSourceViewsText()
+		{
+			App.Load(form, App.File("a.xml", "<a/>"));
+			App.Get<RichTextBoxEx>(form, "richTextBox1").Text = "free text";
+			string path = Path.Combine(Path.GetDirectoryName(App.File("x", "")), "source.txt");
+			App.Click(form, "miSaveSourceView", Modal.FileName(path));
+			Assert.Equal("free text", File.ReadAllText(path));
+		}
+
+		[Fact]
+		public void QuitAsksToSaveWhenChangedAndCancelKeepsTheWindow()
+		{
+			App.Get<TextBox>(form, "textBox1").Text = "doc";
+			App.Click(form, "miCreateNew");
+			List<string> asked = Modal.Answer(form.Close, Modal.Press(DialogResult.Cancel));
+			Assert.Equal(new[] { "確認" }, asked);
+			Assert.False(form.IsDisposed);
+		}
+	}
+}
