@@ -145,5 +145,19 @@ namespace XmlEditor.Tests
 			Assert.Equal(new[] { "確認" }, asked);
 			Assert.False(form.IsDisposed);
 		}
+
+		[Fact]
+		public void ClosingWritesTheSettingsNextToTheExecutable()
+		{
+			string path = App.File("kept.xml", "<kept/>");
+			App.Load(form, path);
+			App.Close(form);
+			string config = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "config.xml");
+			XmlDocument saved = new XmlDocument();
+			saved.Load(config);
+			Assert.Equal(path, saved.SelectSingleNode("/Configuration/recentUsedFile/string[last()]").InnerText);
+			Assert.NotNull(saved.SelectSingleNode("/Configuration/vwWindowSize"));
+			form = App.Start();
+		}
 	}
 }
