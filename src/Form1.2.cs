@@ -848,7 +848,11 @@ namespace xml
 			}
 			if (conf.opReadNode) {
 				richTextBox2.Text = value;											// Node value
+				// The grid's new-row line is taken away while the table is refilled: under Mono a
+				// pending new row makes the grid miss rows that are added, and lose them on update.
+				dgAttributes.AllowUserToAddRows = false;
 				m_XmlEdit.GetAttribute(dataTable1);									// Attribute
+				dgAttributes.AllowUserToAddRows = true;
 				textBox1.Text = tagName;											// Tag name
 				if (uri != null) {
 					// IndexOf returns -1 when the namespace is not in the list, which clears the

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using DotNetExtender.Control;
 using xml;
 
 namespace XmlEditor.Tests
@@ -60,6 +62,23 @@ namespace XmlEditor.Tests
 			Modal.Answer(delegate { loaded = (bool)Call(form, "LoadXmlFile", path); });
 			Settle(form);
 			return loaded;
+		}
+
+		/// <summary>Selects the node at the path in the tree, as a click on it does.</summary>
+		public static XmlNode Select(Form1 form, string xpath)
+		{
+			XmlTreeView tree = Get<XmlTreeView>(form, "treeView1");
+			XmlNode node = ((XmlDocument)tree.Nodes[0].Tag).SelectSingleNode(xpath);
+			tree.Focus();
+			Modal.Answer(delegate { tree.SelectNode(node); });
+			Settle(form);
+			return node;
+		}
+
+		/// <summary>The document the tree shows.</summary>
+		public static XmlDocument Document(Form1 form)
+		{
+			return (XmlDocument)Get<XmlTreeView>(form, "treeView1").Nodes[0].Tag;
 		}
 
 		/// <summary>Closes the window, answering "No" to saving.</summary>
