@@ -89,15 +89,14 @@ namespace XmlEditor.Tests
 		{
 			App.Load(form, App.File("a.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<a>\r\n<b>テキスト</b>\r\n</a>"));
 			string path = Path.Combine(Path.GetDirectoryName(App.File("x", "")), "saved.xml");
-			// the attribute grid counts as edited after a selection under Mono, so saving asks first
-			List<string> seen = App.Click(form, "miSaveAs", Modal.Press(DialogResult.OK), Modal.FileName(path), delegate(Form options) {
+			List<string> seen = App.Click(form, "miSaveAs", Modal.FileName(path), delegate(Form options) {
 				options.Controls.Find("rbLF", true)[0].Select();
 				((RadioButton)options.Controls.Find("rbLF", true)[0]).Checked = true;
 				((CheckBox)options.Controls.Find("ckBOM", true)[0]).Checked = true;
 				((CheckBox)options.Controls.Find("ckIndent", true)[0]).Checked = true;
 				((Button)options.Controls.Find("btOK", true)[0]).PerformClick();
 			});
-			Assert.Equal(new[] { "確認", "Save As", "保存オプション" }, seen);
+			Assert.Equal(new[] { "Save As", "保存オプション" }, seen);
 			byte[] bytes = File.ReadAllBytes(path);
 			Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }, new[] { bytes[0], bytes[1], bytes[2] });
 			string saved = Encoding.UTF8.GetString(bytes, 3, bytes.Length - 3);
@@ -112,7 +111,7 @@ namespace XmlEditor.Tests
 			App.Load(form, path);
 			App.Get<RichTextBoxEx>(form, "richTextBox1").Text = "<a><new/></a>";
 			App.Click(form, "miSyncSourceToTree");
-			App.Click(form, "tsbSave", Modal.Press(DialogResult.OK));
+			App.Click(form, "tsbSave");
 			Assert.Contains("<new />", File.ReadAllText(path));
 
 			App.Get<TextBox>(form, "textBox1").Text = "fresh";
