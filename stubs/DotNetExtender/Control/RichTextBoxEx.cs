@@ -60,6 +60,18 @@ namespace DotNetExtender.Control
 			this.Invalidate();
 		}
 
+		/// <summary>
+		/// 文字列を検索し、見つかった文字列を選択する（Mono の RichTextBox は位置を返すだけで選択しない）
+		/// </summary>
+		public new int Find(string str, int start, int end, RichTextBoxFinds options)
+		{
+			int position = base.Find(str, start, end, options);
+			if (position >= 0) {
+				this.Select(position, str.Length);
+			}
+			return position;
+		}
+
 		/// <summary>行の先頭の文字位置。行がなければ -1</summary>
 		public int GetRowCharIndex(int row)
 		{
