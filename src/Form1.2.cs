@@ -879,7 +879,7 @@ namespace xml
 					if (dataSet2.Tables.Count == 1) {
 						this.dgTableView.DataMember = dataSet2.Tables[0].TableName;
 					}
-					this.dgTableView.Expand(-1);
+					ExpandTableView();
 				} catch(XmlSchemaException exc) {
 					MessageBox.Show(exc.Message,"エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				} catch(ArgumentException exc) {

@@ -192,7 +192,7 @@ namespace xml
 							dgTableView.DataMember = dataSet2.Tables[0].TableName;
 						}
 						//表作成
-						dgTableView.Expand(-1);
+						ExpandTableView();
 					}
 				}
 				catch ( System.Xml.XmlException ex )
@@ -220,6 +220,16 @@ namespace xml
 			// Every tab switch resets the flag, including the switch into the table tab, so edits
 			// are tracked from a freshly loaded table.
 			tableViewChanged = false;
+		}
+
+		//表の全行を展開する（Mono の DataGrid は全行を表す -1 を受け付けないので、1行ずつ展開する）
+		private void ExpandTableView()
+		{
+			int rowCount = dgTableView.BindingContext[dgTableView.DataSource, dgTableView.DataMember].Count;
+			for ( int i = 0; i < rowCount; i++ )
+			{
+				dgTableView.Expand(i);
+			}
 		}
 
 		//テキストがHTMLかどうか判定する
