@@ -16,6 +16,17 @@ namespace XmlEditor.Tests
 	public static class App
 	{
 		/// <summary>
+		/// Each run starts from the default settings: the settings files that Form1 keeps next to
+		/// the executable (here the test host's) are removed once.
+		/// </summary>
+		static App()
+		{
+			string dir = Path.GetDirectoryName(Application.ExecutablePath);
+			System.IO.File.Delete(Path.Combine(dir, "config.xml"));
+			System.IO.File.Delete(Path.Combine(dir, "shortcut.xml"));
+		}
+
+		/// <summary>
 		/// Creates and shows Form1 as Main does; the modal boxes of the start-up go to the answers
 		/// (the test host's own command line reaches Form1_Load too). Returns the captions seen.
 		/// </summary>

@@ -241,6 +241,9 @@ namespace XmlEditor.Tests
 			NameBox.Text = "bb";
 			App.Select(form, "/r/a");
 			Assert.NotNull(App.Document(form).SelectSingleNode("/r/bb"));
+			if (!auto) {
+				App.Click(form, "miModeAutoNodeUpdate");
+			}
 		}
 
 		[Fact]

@@ -41,7 +41,7 @@ namespace XmlEditor.Tests
 		public void NewMakesTheDocumentOfTheDeclarationPanelAndAsksBeforeDiscardingChanges()
 		{
 			App.Get<TextBox>(form, "textBox1").Text = "doc";
-			App.Click(form, "miCreateNew");
+			Assert.Empty(App.Click(form, "miCreateNew"));
 			Assert.Equal("doc", Document.DocumentElement.Name);
 			Assert.Equal("1.0", ((XmlDeclaration)Document.FirstChild).Version);
 

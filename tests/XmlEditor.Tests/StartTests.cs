@@ -16,14 +16,15 @@ namespace XmlEditor.Tests
 			List<string> captions;
 			Form1 form = App.Start(out captions);
 			try {
-				string path = App.File("start.xml", "<?xml version=\"1.0\"?><root><item id=\"1\">first</item></root>");
+				string path = App.File("start.xml", "<?xml version=\"1.0\"?><root><item id=\"1\">最初</item></root>");
 				Assert.True((bool)App.Call(form, "LoadXmlFile", path));
 				App.Settle(form);
 
 				XmlTreeView tree = App.Get<XmlTreeView>(form, "treeView1");
 				Assert.IsAssignableFrom<XmlDocument>(tree.Nodes[0].Tag);
 				Assert.Equal("root", ((XmlNode)tree.Nodes[0].Nodes[0].Tag).Name);
-				Assert.Contains("<item id=\"1\">first</item>", App.Get<RichTextBoxEx>(form, "richTextBox1").Text);
+				// the coloured source view keeps text beyond ASCII
+				Assert.Contains("<item id=\"1\">最初</item>", App.Get<RichTextBoxEx>(form, "richTextBox1").Text);
 			} finally {
 				App.Close(form);
 			}

@@ -1,6 +1,7 @@
 // Replaces the DotNetExtender library (no registry serves it): only the members that src/ calls.
 using System;
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 
 namespace DotNetExtender.Control
@@ -58,6 +59,45 @@ namespace DotNetExtender.Control
 		{
 			m_updating = false;
 			this.Invalidate();
+		}
+
+		/// <summary>
+		/// RTF。Mono の RichTextBox は 0x80 以上の文字を桁数の決まらない \'hex で書くので、そのまま読み戻すと
+		/// 文字化けする。本文の文字と突き合わせて \uN? に書き換えて返す
+		/// </summary>
+		public new string Rtf
+		{
+			get { return UnicodeEscapes(base.Rtf, this.Text); }
+			set { base.Rtf = value; }
+		}
+
+		private static string UnicodeEscapes(string rtf, string text)
+		{
+			StringBuilder sb = new StringBuilder(rtf.Length);
+			int next = 0;
+			for (int i = 0; i < rtf.Length; i++) {
+				if (rtf[i] != '\\' || i + 1 >= rtf.Length) {
+					sb.Append(rtf[i]);
+				} else if (rtf[i + 1] != '\'') {
+					sb.Append(rtf, i, 2);
+					i++;
+				} else {
+					while (next < text.Length && text[next] < 0x80) {
+						next++;
+					}
+					if (next >= text.Length) {
+						return rtf;
+					}
+					string hex = ((int)text[next]).ToString("X");
+					if (string.Compare(rtf, i + 2, hex, 0, hex.Length, StringComparison.OrdinalIgnoreCase) != 0) {
+						return rtf;
+					}
+					sb.Append("\\u").Append((short)text[next]).Append('?');
+					next++;
+					i += 1 + hex.Length;
+				}
+			}
+			return sb.ToString();
 		}
 
 		/// <summary>
