@@ -191,9 +191,13 @@ namespace xml {
 				Keys k = Keys.None;
 				foreach(string s in sps) {
 					// Each part must match a Keys member name. An unknown name such as a
-					// misspelled modifier throws KeyNotFoundException, so a hand-edited settings
-					// file can stop the menu update.
-					k = k | keys[s];
+					// misspelled modifier throws ArgumentException, which the caller reports as
+					// an invalid shortcut definition.
+					Keys part;
+					if (!keys.TryGetValue(s, out part)) {
+						throw new ArgumentException("不明なキー名です: " + s);
+					}
+					k = k | part;
 				}
 				menu.ShortcutKeys = k;
 				menu.ShowShortcutKeys = true;

@@ -90,6 +90,18 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void AnUnknownKeyNameInShortcutXmlIsReportedAsAnInvalidDefinition()
+		{
+			ShortcutKeys keys = new ShortcutKeys();
+			keys.mainMenu.Add("miSave", "Contrl+S");
+			MenuStrip menu = new MenuStrip();
+			ToolStripMenuItem file = new ToolStripMenuItem("File");
+			file.DropDownItems.Add(new ToolStripMenuItem("Save") { Name = "miSave" });
+			menu.Items.Add(file);
+			Assert.Throws<ArgumentException>(delegate { keys.UpdateShortcuts(menu); });
+		}
+
+		[Fact]
 		public void VersionInformationShowsTheLogoWithVersionAndCopyright()
 		{
 			App.Click(form, "miVersion");
