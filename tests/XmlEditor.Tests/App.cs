@@ -92,10 +92,27 @@ namespace XmlEditor.Tests
 			return (XmlDocument)Get<XmlTreeView>(form, "treeView1").Nodes[0].Tag;
 		}
 
-		/// <summary>Closes the window, answering "No" to saving.</summary>
+		/// <summary>Closes the windows that the jobs left open, then the main window, answering "No" to saving.</summary>
 		public static void Close(Form1 form)
 		{
+			foreach (Form open in OpenForms<Form>()) {
+				if (open != form) {
+					open.Close();
+				}
+			}
 			Modal.Answer(form.Close, Modal.Press(DialogResult.No));
+		}
+
+		/// <summary>The open windows of a kind, oldest first.</summary>
+		public static List<T> OpenForms<T>() where T : Form
+		{
+			List<T> forms = new List<T>();
+			foreach (Form open in Application.OpenForms) {
+				if (open is T) {
+					forms.Add((T)open);
+				}
+			}
+			return forms;
 		}
 
 		/// <summary>Clicks a menu item or button of Form1 by its field name, answering its dialogs.</summary>

@@ -22,11 +22,7 @@ namespace XmlEditor.Tests
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate {
-				List<Form> forms = new List<Form>();
-				foreach (Form open in Application.OpenForms) {
-					forms.Add(open);
-				}
-				foreach (Form form in forms) {
+				foreach (Form form in App.OpenForms<Form>()) {
 					if (!form.Modal || !form.Visible || seen.Contains(form)) {
 						continue;
 					}

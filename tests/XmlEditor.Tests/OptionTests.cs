@@ -19,21 +19,7 @@ namespace XmlEditor.Tests
 
 		public void Dispose()
 		{
-			foreach (Form open in OpenForms()) {
-				if (open != form) {
-					open.Close();
-				}
-			}
 			App.Close(form);
-		}
-
-		private static List<Form> OpenForms()
-		{
-			List<Form> forms = new List<Form>();
-			foreach (Form open in Application.OpenForms) {
-				forms.Add(open);
-			}
-			return forms;
 		}
 
 		private static T Control<T>(Form dialog, string name) where T : System.Windows.Forms.Control
@@ -79,12 +65,7 @@ namespace XmlEditor.Tests
 			File.Copy(built, Path.Combine(dir, "keys.txt"), true);
 			App.Click(form, "miEditShortcutKeys");
 			Assert.True(File.Exists(Path.Combine(dir, "shortcut.xml")));
-			ResultTextDialog notice = null;
-			foreach (Form open in OpenForms()) {
-				if (open is ResultTextDialog) {
-					notice = (ResultTextDialog)open;
-				}
-			}
+			ResultTextDialog notice = App.OpenForms<ResultTextDialog>()[0];
 			Assert.Equal("説明", notice.Title);
 			Assert.Equal(File.ReadAllText(built), notice.TextBoxText);
 		}

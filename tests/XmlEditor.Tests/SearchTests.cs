@@ -26,9 +26,6 @@ namespace XmlEditor.Tests
 
 		public void Dispose()
 		{
-			foreach (Form owned in form.OwnedForms) {
-				owned.Close();
-			}
 			App.Close(form);
 		}
 

@@ -22,33 +22,14 @@ namespace XmlEditor.Tests
 
 		public void Dispose()
 		{
-			foreach (Form open in new List<Form>(OpenForms())) {
-				if (open != form) {
-					open.Close();
-				}
-			}
 			App.Close(form);
-		}
-
-		private static IEnumerable<Form> OpenForms()
-		{
-			List<Form> forms = new List<Form>();
-			foreach (Form open in Application.OpenForms) {
-				forms.Add(open);
-			}
-			return forms;
 		}
 
 		/// <summary>The text of the newest result window (ResultTextDialog) that a job opened.</summary>
 		private static string ResultText()
 		{
-			string text = null;
-			foreach (Form open in OpenForms()) {
-				if (open is ResultTextDialog) {
-					text = ((ResultTextDialog)open).TextBoxText;
-				}
-			}
-			return text;
+			List<ResultTextDialog> results = App.OpenForms<ResultTextDialog>();
+			return results[results.Count - 1].TextBoxText;
 		}
 
 		private RichTextBoxEx Source
