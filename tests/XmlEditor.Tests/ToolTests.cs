@@ -160,6 +160,9 @@ namespace XmlEditor.Tests
 			Assert.Contains("行 2", ResultText());
 			Source.Select(Source.Text.IndexOf("one"), 1);
 			Assert.Equal(Color.Yellow.ToArgb(), Source.SelectionBackColor.ToArgb());
+			App.Click(form, "miNormalizeFont");
+			Source.Select(Source.Text.IndexOf("one"), 1);
+			Assert.NotEqual(Color.Yellow.ToArgb(), Source.SelectionBackColor.ToArgb());
 
 			App.Load(form, App.File("d.xml", "<!DOCTYPE r [<!ELEMENT r (n)><!ELEMENT n (#PCDATA)>]><r><m/></r>"));
 			App.Click(form, "miValidation");

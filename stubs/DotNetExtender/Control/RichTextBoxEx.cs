@@ -101,6 +101,17 @@ namespace DotNetExtender.Control
 		}
 
 		/// <summary>
+		/// 文字列を消し、書式も既定に戻す（Mono の RichTextBox は消したあとの文字に前の書式を引き継ぐ）
+		/// </summary>
+		public new void Clear()
+		{
+			base.Clear();
+			this.SelectionBackColor = this.BackColor;
+			this.SelectionColor = this.ForeColor;
+			this.SelectionFont = this.Font;
+		}
+
+		/// <summary>
 		/// 文字列を検索し、見つかった文字列を選択する（Mono の RichTextBox は位置を返すだけで選択しない）
 		/// </summary>
 		public new int Find(string str, int start, int end, RichTextBoxFinds options)
