@@ -362,6 +362,9 @@ namespace xml
 		/// </summary>
 		private void menuItemClose_Click(object sender, System.EventArgs e)
 		{
+			if (!SaveBeforeClose()) {
+				return;
+			}
 			changed = false;
 			m_XmlEdit.Unload();
 			UpdateView();

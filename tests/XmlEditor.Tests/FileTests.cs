@@ -76,10 +76,14 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
-		public void CloseEmptiesTheViews()
+		public void CloseAsksToSaveWhenChangedThenEmptiesTheViews()
 		{
 			App.Load(form, App.File("a.xml", "<a><b/></a>"));
-			App.Click(form, "miClose");
+			App.Select(form, "/a/b");
+			App.Click(form, "tbbDelete");
+			Assert.Equal(new[] { "確認" }, App.Click(form, "miClose", Modal.Press(DialogResult.Cancel)));
+			Assert.Equal("a", Document.DocumentElement.Name);
+			App.Click(form, "miClose", Modal.Press(DialogResult.No));
 			Assert.Empty(Tree.Nodes);
 			Assert.Equal("", SourceText);
 		}
