@@ -334,25 +334,17 @@ namespace DotNetExtender.Control
 			if (node.NodeType == XmlNodeType.Attribute) {
 				return ((XmlAttribute)node).OwnerElement ?? node;
 			}
-			if (node.ParentNode != null && node.ParentNode.NodeType == XmlNodeType.Element && LoneText(node.ParentNode) == node) {
+			if (node.ParentNode != null && node.ParentNode.NodeType == XmlNodeType.Element && XmlUtility.LoneText(node.ParentNode) == node) {
 				return node.ParentNode;
 			}
 			return node;
-		}
-
-		private static XmlNode LoneText(XmlNode element)
-		{
-			if (element.ChildNodes.Count == 1 && element.FirstChild.NodeType == XmlNodeType.Text) {
-				return element.FirstChild;
-			}
-			return null;
 		}
 
 		private List<XmlNode> ItemChildren(XmlNode node)
 		{
 			List<XmlNode> list = new List<XmlNode>();
 			if ((node.NodeType == XmlNodeType.EntityReference && !m_isResolveEntity)
-				|| (node.NodeType == XmlNodeType.Element && LoneText(node) != null)) {
+				|| (node.NodeType == XmlNodeType.Element && XmlUtility.LoneText(node) != null)) {
 				return list;
 			}
 			foreach (XmlNode child in node.ChildNodes) {
@@ -454,11 +446,6 @@ namespace DotNetExtender.Control
 					&& Array.IndexOf(items, TopUnder(item, this.SelectedNode)) < 0) {
 					this.SelectedNode = item;
 				}
-				foreach (TreeNode childItem in items) {
-					if (childItem.Parent == item) {
-						childItem.Remove();
-					}
-				}
 				item.Nodes.Clear();
 				item.Nodes.AddRange(items);
 			}
@@ -509,7 +496,7 @@ namespace DotNetExtender.Control
 							label += " " + att.Name + "=\"" + att.Value + "\"";
 						}
 					}
-					XmlNode text = LoneText(node);
+					XmlNode text = XmlUtility.LoneText(node);
 					if (m_showText && text != null) {
 						label += " : " + OneLine(text.Value);
 					}

@@ -124,20 +124,9 @@ namespace DotNetExtender.Xml
 				|| node.NodeType == XmlNodeType.EntityReference;
 		}
 
-		/// <summary>
-		/// テキストだけの要素のテキスト。それ以外は null
-		/// </summary>
-		protected static XmlNode ElementTextNode(XmlNode node)
-		{
-			if (node.ChildNodes.Count == 1 && node.FirstChild.NodeType == XmlNodeType.Text) {
-				return node.FirstChild;
-			}
-			return null;
-		}
-
 		private static string ElementText(XmlNode node)
 		{
-			XmlNode text = ElementTextNode(node);
+			XmlNode text = XmlUtility.LoneText(node);
 			return text == null ? null : text.Value;
 		}
 	}
@@ -205,7 +194,7 @@ namespace DotNetExtender.Xml
 					return RenameElement((XmlElement)node, m_compare.Replace(node.Name, newStr));
 				}
 				if (m_valueType == XmlValueType.Value && m_nodeType == XmlNodeType.Element) {
-					XmlNode text = ElementTextNode(node);
+					XmlNode text = XmlUtility.LoneText(node);
 					text.Value = m_compare.Replace(text.Value, newStr);
 				}
 				return node;

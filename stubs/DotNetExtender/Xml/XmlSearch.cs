@@ -78,9 +78,14 @@ namespace DotNetExtender.Xml
 		{
 			XmlSearchResultList results = new XmlSearchResultList();
 			XmlNamespaceManager nsmgr = new XmlNamespaceManager(m_doc.NameTable);
-			foreach (XmlAttribute att in Declarations()) {
-				if (att.Prefix == "xmlns" && !nsmgr.HasNamespace(att.LocalName)) {
-					nsmgr.AddNamespace(att.LocalName, att.Value);
+			foreach (XmlNode node in Walk(m_doc)) {
+				if (node.NodeType != XmlNodeType.Element) {
+					continue;
+				}
+				foreach (XmlAttribute att in node.Attributes) {
+					if (att.Prefix == "xmlns" && !nsmgr.HasNamespace(att.LocalName)) {
+						nsmgr.AddNamespace(att.LocalName, att.Value);
+					}
 				}
 			}
 			try {
@@ -140,19 +145,6 @@ namespace DotNetExtender.Xml
 				default:
 					return false;
 			}
-		}
-
-		private List<XmlAttribute> Declarations()
-		{
-			List<XmlAttribute> list = new List<XmlAttribute>();
-			foreach (XmlNode node in Walk(m_doc)) {
-				if (node.NodeType == XmlNodeType.Element) {
-					foreach (XmlAttribute att in node.Attributes) {
-						list.Add(att);
-					}
-				}
-			}
-			return list;
 		}
 
 		private static IEnumerable<XmlNode> Walk(XmlNode node)

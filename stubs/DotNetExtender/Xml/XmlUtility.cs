@@ -82,6 +82,17 @@ namespace DotNetExtender.Xml
 		}
 
 		/// <summary>
+		/// テキストだけの要素のテキスト。それ以外は null
+		/// </summary>
+		internal static XmlNode LoneText(XmlNode element)
+		{
+			if (element.ChildNodes.Count == 1 && element.FirstChild.NodeType == XmlNodeType.Text) {
+				return element.FirstChild;
+			}
+			return null;
+		}
+
+		/// <summary>
 		/// 文字列を指定の文字コードで保存する（改行コードは変換しない）
 		/// </summary>
 		public static void SaveText(string fileName, string text, Encoding encoding, LineFeed lineFeed, bool appendBOM)
