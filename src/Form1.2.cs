@@ -216,6 +216,9 @@ namespace xml
 				MessageBox.Show("ファイル" + path + "が見つかりません。");
 				return false;
 			}
+			// A path relative to the current folder is held in full, so the document's folder
+			// (its base URI, the browser view's temporary file) stays right.
+			path = Path.GetFullPath(path);
 			if (m_XmlEdit.Load(path, conf.opResolveExtSource)) {
 				int outerLength = m_XmlEdit.GetOuterXml().Length;
 

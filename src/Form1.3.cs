@@ -107,7 +107,8 @@ namespace xml {
             m_XmlEdit.Encoding = textEncoding;
             m_XmlEdit.LineSeparator = lineSeparator;
             m_XmlEdit.FileName = path;
-            UpdateTitle();
+            m_XmlEdit.AppendBOM = BOM;
+            UpdateView();
         }
 
         /// <summary>
@@ -528,9 +529,9 @@ namespace xml {
         /// 終了
         /// </summary>
         private void menuItemQuit_Click(object sender, System.EventArgs e) {
-            if (SaveBeforeClose()) {
-                Application.Exit();
-            }
+            // Closing the main window asks to save (Form1_Closing), then keeps the settings and
+            // removes the temporary files (Form1_Closed), and ends the application.
+            Close();
         }
 
         /// <summary>
@@ -897,7 +898,13 @@ namespace xml {
             defPrtDialog.Height = this.Height;
             printLineToNextPage = "";
             printBuffer = new StringBuilder();
+            // Mono's preview keeps a controller that a print has left on the document, and leaves
+            // its own there afterwards: the preview gets a preview controller, and the document's
+            // own is put back after it, as on Windows.
+            System.Drawing.Printing.PrintController controller = printDocument1.PrintController;
+            printDocument1.PrintController = new System.Drawing.Printing.PreviewPrintController();
             defPrtDialog.ShowDialog();
+            printDocument1.PrintController = controller;
         }
 
         /// <summary>
@@ -908,6 +915,11 @@ namespace xml {
             // carries over between pages: printLineToNextPage holds the line cut off at the page
             // end, and printLineStart is the index of the character where the next page resumes
             // it. The first page starts with an empty buffer and an empty carry-over line.
+            // Mono places and measures printed text in points, not in the hundredths of an inch of
+            // the margins, so a printed page is scaled to hundredths of an inch (the preview is not).
+            if (Type.GetType("Mono.Runtime") != null && !printDocument1.PrintController.IsPreview) {
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             float YPosition = 0;
             float XPosition = 0;
             int count = 0;

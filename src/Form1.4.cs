@@ -27,28 +27,18 @@ namespace xml {
         : System.Windows.Forms.Form, IXmlSearchHost, ITextSearchHost
     {
         /// <summary>
-        /// PageSetupDialog reports margins in hundredths of an inch but, on metric systems, treats
-        /// the values it gets back as tenths of a millimetre. Each margin is multiplied by 2.54
-        /// after OK so the dialog shows the same size when it is opened again. For example, a left
-        /// margin of 100 (one inch) is stored as 254. The cast to int truncates, so repeated round
-        /// trips can drift by a unit.
+        /// The margins are kept in hundredths of an inch. EnableMetric has the dialog convert the
+        /// millimetres it shows on metric systems to and from that unit, so OK with nothing
+        /// changed leaves the margins as they were.
         /// </summary>
         private void menuItemPageSetup_Click(object sender, System.EventArgs e) {
 
             PageSetupDialog PD = new PageSetupDialog();
 
             PD.Document = printDocument1;
+            PD.EnableMetric = true;
             // Displays the dialog box. 
-            if (PD.ShowDialog() == DialogResult.OK) {
-                int left = (int)(printDocument1.DefaultPageSettings.Margins.Left * 2.54);
-                printDocument1.DefaultPageSettings.Margins.Left = left;
-                int right = (int)(printDocument1.DefaultPageSettings.Margins.Right * 2.54);
-                printDocument1.DefaultPageSettings.Margins.Right = right;
-                int top = (int)(printDocument1.DefaultPageSettings.Margins.Top * 2.54);
-                printDocument1.DefaultPageSettings.Margins.Top = top;
-                int bottom = (int)(printDocument1.DefaultPageSettings.Margins.Bottom * 2.54);
-                printDocument1.DefaultPageSettings.Margins.Bottom = bottom;
-            }
+            PD.ShowDialog();
 
         }
 

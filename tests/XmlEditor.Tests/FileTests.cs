@@ -150,17 +150,42 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
-		public void ClosingWritesTheSettingsNextToTheExecutable()
+		public void QuitAsksOnceThenWritesTheSettingsAndRemovesTheTemporaryFiles()
 		{
-			string path = App.File("kept.xml", "<kept/>");
+			string path = App.File("kept.xml", "<kept><x/></kept>");
 			App.Load(form, path);
-			App.Close(form);
+			App.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+			App.Settle(form);
+			string preview = App.Get<List<string>>(form, "tempFileList")[0];
+			App.Get<TabControl>(form, "tabControl1").SelectedIndex = 0;
+			App.Select(form, "/kept/x");
+			App.Click(form, "tbbDelete");
+			Assert.Equal(new[] { "確認" }, App.Click(form, "miQuit", Modal.Press(DialogResult.No)));
+			Assert.True(form.IsDisposed);
+			Assert.False(File.Exists(preview));
 			string config = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "config.xml");
 			XmlDocument saved = new XmlDocument();
 			saved.Load(config);
 			Assert.Equal(path, saved.SelectSingleNode("/Configuration/recentUsedFile/string[last()]").InnerText);
 			Assert.NotNull(saved.SelectSingleNode("/Configuration/vwWindowSize"));
 			form = App.Start();
+		}
+
+		[Fact]
+		public void ADocumentOpenedByARelativePathSyncsInItsOwnFolder()
+		{
+			string path = App.File("rel.xml", "<r/>");
+			string current = Environment.CurrentDirectory;
+			Environment.CurrentDirectory = Path.GetDirectoryName(path);
+			try {
+				App.Load(form, "rel.xml");
+				App.Get<RichTextBoxEx>(form, "richTextBox1").Text = "<r><s/></r>";
+				Assert.Empty(App.Click(form, "miSyncSourceToTree"));
+				Assert.Equal("<r><s /></r>", Document.OuterXml);
+				Assert.Equal(new Uri(Path.GetDirectoryName(path) + "/").AbsoluteUri, Document.BaseURI);
+			} finally {
+				Environment.CurrentDirectory = current;
+			}
 		}
 	}
 }

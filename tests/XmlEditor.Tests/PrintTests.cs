@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
@@ -32,13 +33,45 @@ namespace XmlEditor.Tests
 			return sb.ToString();
 		}
 
+		/// <summary>Opens the print preview and closes it once it has laid out its pages.</summary>
+		private void Preview(Func<bool> laidOut)
+		{
+			App.Click(form, "miPrintPrev", delegate(Form preview) {
+				for (int i = 0; i < 20 && !laidOut(); i++) {
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
+				preview.Close();
+			});
+		}
+
+		/// <summary>Prints with the print dialog's OK button and returns the PDF that CUPS writes to ~/PDF, or null.</summary>
+		private string Print()
+		{
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+			DateTime start = DateTime.Now;
+			App.Click(form, "miPrint", delegate(Form dialog) { ((Button)dialog.AcceptButton).PerformClick(); });
+			for (int i = 0; i < 200; i++) {
+				Thread.Sleep(100);
+				if (Directory.Exists(folder)) {
+					foreach (string f in Directory.GetFiles(folder, "*.pdf")) {
+						if (File.GetLastWriteTime(f) >= start.AddSeconds(-1)) {
+							Thread.Sleep(500);
+							return f;
+						}
+					}
+				}
+			}
+			return null;
+		}
+
 		[Fact]
-		public void PageSetupConvertsTheMarginsTheDialogReturns()
+		public void PageSetupOkWithNothingChangedKeepsTheMargins()
 		{
 			PrintDocument document = App.Get<PrintDocument>(form, "printDocument1");
-			int left = document.DefaultPageSettings.Margins.Left;
+			string margins = document.DefaultPageSettings.Margins.ToString();
 			App.Click(form, "miPageSetup", Modal.Press(DialogResult.OK));
-			Assert.Equal((int)(left * 2.54), document.DefaultPageSettings.Margins.Left);
+			Assert.Equal(margins, document.DefaultPageSettings.Margins.ToString());
 		}
 
 		[Fact]
@@ -48,41 +81,40 @@ namespace XmlEditor.Tests
 			int pages = 0;
 			PrintDocument document = App.Get<PrintDocument>(form, "printDocument1");
 			document.PrintPage += delegate(object sender, PrintPageEventArgs e) { pages++; };
-			App.Click(form, "miPrintPrev", delegate(Form preview) {
-				for (int i = 0; i < 20 && pages == 0; i++) {
-					Application.DoEvents();
-					Thread.Sleep(50);
-				}
-				preview.Close();
-			});
+			Preview(() => pages > 0);
 			Assert.True(pages >= 2, "pages: " + pages);
 			Assert.Null(App.Get<StringReader>(form, "textToPrint").ReadLine());
 		}
 
 		[Fact]
-		public void PrintWritesTheSourceViewsText()
+		public void PrintWritesEveryLineOfTheSourceViewWithinThePages()
 		{
-			LoadLines(3);
-			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-			DateTime start = DateTime.Now;
-			App.Click(form, "miPrint", Modal.Press(DialogResult.OK));
-			string pdf = null;
-			for (int i = 0; i < 200 && pdf == null; i++) {
-				Thread.Sleep(100);
-				if (Directory.Exists(folder)) {
-					foreach (string f in Directory.GetFiles(folder, "*.pdf")) {
-						if (File.GetLastWriteTime(f) >= start.AddSeconds(-1)) {
-							pdf = f;
-						}
-					}
-				}
-			}
+			LoadLines(80);
+			string pdf = Print();
 			Assert.NotNull(pdf);
-			Thread.Sleep(500);
 			Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
 			string text = p.StandardOutput.ReadToEnd();
 			p.WaitForExit();
-			Assert.Contains("<line n=\"1\">text1</line>", text);
+			for (int i = 0; i < 80; i++) {
+				Assert.Contains("<line n=\"" + i + "\">text" + i + "</line>", text);
+			}
+		}
+
+		[Fact]
+		public void PreviewThenPrintThenPreviewEachDoItsOwnJob()
+		{
+			LoadLines(3);
+			List<bool> previewed = new List<bool>();
+			PrintDocument document = App.Get<PrintDocument>(form, "printDocument1");
+			document.PrintPage += delegate(object sender, PrintPageEventArgs e) { previewed.Add(document.PrintController.IsPreview); };
+			Preview(() => previewed.Count > 0);
+			Assert.Equal(new[] { true }, previewed);
+			previewed.Clear();
+			Assert.NotNull(Print());
+			Assert.Equal(new[] { false }, previewed);
+			previewed.Clear();
+			Preview(() => previewed.Count > 0);
+			Assert.Equal(new[] { true }, previewed);
 		}
 	}
 }
