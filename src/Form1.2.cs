@@ -851,11 +851,17 @@ namespace xml
 			}
 			if (conf.opReadNode) {
 				richTextBox2.Text = value;											// Node value
-				// The grid's new-row line is taken away while the table is refilled: under Mono a
-				// pending new row makes the grid miss rows that are added, and lose them on update.
-				dgAttributes.AllowUserToAddRows = false;
 				m_XmlEdit.GetAttribute(dataTable1);									// Attribute
-				dgAttributes.AllowUserToAddRows = true;
+				// The grid is not bound to dataTable1 (Mono's bound grid loses rows and ends the
+				// program when a row is added): it is filled row by row, and the refill is no edit.
+				dgAttributes.CellValueChanged -= dgAttributes_CellValueChanged;
+				dgAttributes.RowsRemoved -= dgAttributes_RowsRemoved;
+				dgAttributes.Rows.Clear();
+				foreach (System.Data.DataRow row in dataTable1.Rows) {
+					dgAttributes.Rows.Add(row.ItemArray);
+				}
+				dgAttributes.CellValueChanged += dgAttributes_CellValueChanged;
+				dgAttributes.RowsRemoved += dgAttributes_RowsRemoved;
 				textBox1.Text = tagName;											// Tag name
 				if (uri != null) {
 					// IndexOf returns -1 when the namespace is not in the list, which clears the

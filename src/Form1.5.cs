@@ -639,6 +639,20 @@ namespace xml
 			treeView1.SelectedNode.Collapse();
 		}
 
+		//メニュー　表示　その他　ツリーを全開き
+		private void miExpandTree_Click(object sender, System.EventArgs e)
+		{
+			treeView1.ExpandAll();
+			if (treeView1.SelectedNode != null)
+				treeView1.SelectedNode.EnsureVisible();
+		}
+
+		//メニュー　表示　その他　ツリーを全閉じ
+		private void miCollapseTree_Click(object sender, System.EventArgs e)
+		{
+			treeView1.CollapseAll();
+		}
+
 		//メニュー　ファイル　保存　テキスト
 		private void menuItemSaveText_Click(object sender, System.EventArgs e)
 		{

@@ -276,13 +276,13 @@ namespace xml
 		private void dgAttributes_CellValueChanged(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
 		{
 			// Negative indices come from header cells and are ignored; attChanged is set only on
-			// the first change, and attributes are applied at once only when the grid does not
-			// have focus.
+			// the first change, and attributes are applied at once only when neither the grid nor
+			// its cell editor has focus (an edit in the grid is applied when the grid is left).
 			if(e.ColumnIndex >= 0 && e.RowIndex >= 0 && !attChanged)
 			{
 				attChanged = true;
 
-				if(!dgAttributes.Focused)
+				if(!dgAttributes.ContainsFocus)
 					UpdateAttributes();
 			}
 		}

@@ -1547,12 +1547,14 @@ namespace xml {
 			this.miExpandTree.Name = "miExpandTree";
 			this.miExpandTree.Size = new System.Drawing.Size(273, 22);
 			this.miExpandTree.Text = "ツリーを展開(&E)";
+			this.miExpandTree.Click += new System.EventHandler(this.miExpandTree_Click);
 			// 
 			// miCollapseTree
 			// 
 			this.miCollapseTree.Name = "miCollapseTree";
 			this.miCollapseTree.Size = new System.Drawing.Size(273, 22);
 			this.miCollapseTree.Text = "ツリーを折りたたみ(&C)";
+			this.miCollapseTree.Click += new System.EventHandler(this.miCollapseTree_Click);
 			// 
 			// toolStripMenuItem9
 			// 
@@ -3340,8 +3342,6 @@ namespace xml {
             this.nameDataGridViewTextBoxColumn,
             this.propertyDataGridViewTextBoxColumn});
 			this.dgAttributes.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
-			this.dgAttributes.DataMember = "XmlAttributeTable";
-			this.dgAttributes.DataSource = this.dataSet1;
 			dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Window;
 			dataGridViewCellStyle4.Font = new System.Drawing.Font("MS UI Gothic", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));

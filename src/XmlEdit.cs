@@ -2396,7 +2396,7 @@ namespace xml
 			{
 				try
 				{
-					string sCopy = iData.GetData(System.Windows.Forms.DataFormats.Text).ToString();
+					string sCopy = iData.GetData(System.Windows.Forms.DataFormats.UnicodeText).ToString();
 
 					System.Xml.XmlNode node = this.recorder.CreateXmlNode(sCopy);
 					return node;

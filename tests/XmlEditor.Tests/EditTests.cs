@@ -52,13 +52,7 @@ namespace XmlEditor.Tests
 			App.Select(form, "/r/a");
 			Assert.Equal("a", NameBox.Text);
 			Assert.Equal("text", ValueBox.Text);
-			List<string> attributes = new List<string>();
-			foreach (DataGridViewRow row in App.Get<DataGridView>(form, "dgAttributes").Rows) {
-				if (!row.IsNewRow) {
-					attributes.Add(row.Cells[0].Value + "=" + row.Cells[1].Value);
-				}
-			}
-			Assert.Equal(new[] { "id=1", "k=v" }, attributes);
+			Assert.Equal(new[] { "id=1", "k=v" }, Attributes(App.Get<DataGridView>(form, "dgAttributes")));
 			// the common node expression (the default) always writes the position
 			Assert.Equal("/r[1]/a[1]", App.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text);
 
@@ -82,6 +76,46 @@ namespace XmlEditor.Tests
 			List<string> said = App.Click(form, "miUpdateElement");
 			Assert.Single(said);
 			Assert.Equal(before, Xml);
+		}
+
+		[Fact]
+		public void AttributesFilledInTheGridAreWhatUpdateElementWrites()
+		{
+			App.Select(form, "/r/a");
+			DataGridView grid = App.Get<DataGridView>(form, "dgAttributes");
+			grid.Focus();
+			// a name and a value typed into the new-row line, the value of k changed, the id row deleted
+			Type(grid, grid.NewRowIndex, 0, "n");
+			Type(grid, 2, 1, "new");
+			Type(grid, 1, 1, "changed");
+			grid.CurrentCell = grid.Rows[0].Cells[0];
+			grid.Rows.RemoveAt(0);
+			App.Click(form, "miUpdateElement");
+			Assert.Equal("<a k=\"changed\" n=\"new\">text</a>", App.Document(form).SelectSingleNode("/r/a").OuterXml);
+
+			App.Select(form, "/r/b");
+			App.Select(form, "/r/a");
+			Assert.Equal(new[] { "k=changed", "n=new" }, Attributes(grid));
+		}
+
+		/// <summary>Types the text into a cell of the grid, as a user does, and leaves the cell.</summary>
+		private static void Type(DataGridView grid, int row, int column, string text)
+		{
+			grid.CurrentCell = grid.Rows[row].Cells[column];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = text;
+			grid.CurrentCell = grid.Rows[row].Cells[1 - column];
+		}
+
+		private static List<string> Attributes(DataGridView grid)
+		{
+			List<string> attributes = new List<string>();
+			foreach (DataGridViewRow row in grid.Rows) {
+				if (!row.IsNewRow) {
+					attributes.Add(row.Cells[0].Value + "=" + row.Cells[1].Value);
+				}
+			}
+			return attributes;
 		}
 
 		[Fact]
@@ -145,6 +179,30 @@ namespace XmlEditor.Tests
 			XmlTreeView tree = App.Get<XmlTreeView>(form, "treeView1");
 			App.Call(form, "treeView1_KeyDown", tree, new KeyEventArgs(Keys.Delete));
 			Assert.Null(App.Document(form).SelectSingleNode("/r/a"));
+		}
+
+		[Fact]
+		public void ANodeWithJapaneseTextPastesAsCopiedAndTheTreeKeepsItsSelection()
+		{
+			App.Load(form, App.File("j.xml", "<r><著者>夏目漱石</著者></r>"));
+			XmlNode copied = App.Select(form, "/r/著者");
+			App.Click(form, "tsbCopy");
+			Assert.Empty(App.Click(form, "miPasteNext"));
+			Assert.Equal("<r><著者>夏目漱石</著者><著者>夏目漱石</著者></r>", App.Document(form).OuterXml);
+			Assert.Same(copied, App.Get<XmlTreeView>(form, "treeView1").SelectedXmlNode);
+		}
+
+		[Fact]
+		public void ARejectedDoctypeEditLeavesTheDocumentAsItWas()
+		{
+			App.Load(form, App.File("d.xml", "<?xml version=\"1.0\"?><!DOCTYPE r [<!ELEMENT r ANY>]><r/>"));
+			XmlTreeView tree = App.Get<XmlTreeView>(form, "treeView1");
+			Modal.Answer(delegate { tree.SelectNode(App.Document(form).DocumentType); });
+			App.Settle(form);
+			ValueBox.Text = "<!ELEMENT r ANY>]>";
+			Assert.Equal(new[] { "DTD更新エラー" }, App.Click(form, "miUpdateElement"));
+			Assert.Equal("<!ELEMENT r ANY>", App.Document(form).DocumentType.InternalSubset);
+			List<string> said = App.Click(form, "miUpdateDeclaration"); Assert.Empty(said);
 		}
 
 		[Fact]
@@ -271,6 +329,10 @@ namespace XmlEditor.Tests
 			Assert.False(tree.SelectedNode.IsExpanded);
 			App.Click(form, "conMenu1Expand");
 			Assert.True(tree.SelectedNode.IsExpanded);
+			App.Click(form, "miCollapseTree");
+			Assert.False(tree.Nodes[0].IsExpanded);
+			App.Click(form, "miExpandTree");
+			Assert.True(tree.Nodes[0].IsExpanded && tree.Nodes[0].Nodes[0].IsExpanded);
 
 			App.Select(form, "/r/b");
 			App.Call(form, "treeView1_DoubleClick", tree, EventArgs.Empty);

@@ -119,6 +119,18 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void ATableApplyThatFailsLeavesTheDocumentAsItWas()
+		{
+			App.Load(form, App.File("c.xml", "<!--c--><r><x>1</x></r>"));
+			App.Select(form, "/comment()");
+			App.Get<TabControl>(form, "tabControl1").SelectedIndex = 2;
+			App.Settle(form);
+			Assert.Equal(new[] { "子要素追加エラー" }, App.Click(form, "menuItem79"));
+			Assert.Equal("<!--c--><r><x>1</x></r>", App.Document(form).OuterXml);
+			App.Click(form, "menuItem81");
+		}
+
+		[Fact]
 		public void XsltReplacesTheDocumentWithAnXmlResultAndShowsTextInTheSourceView()
 		{
 			App.Load(form, App.File("x.xml", "<r><i>1</i><i>2</i></r>"));

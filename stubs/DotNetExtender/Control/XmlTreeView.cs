@@ -291,13 +291,17 @@ namespace DotNetExtender.Control
 			}
 		}
 
+		/// <summary>
+		/// 選択項目は自分で描く（Mono の既定の描画では選択項目の文字が背景と同じ白になる）
+		/// </summary>
 		protected override void OnDrawNode(DrawTreeNodeEventArgs e)
 		{
-			if (e.Node == this.SelectedNode && !this.Focused && (e.State & TreeNodeStates.Selected) != 0) {
-				using (SolidBrush brush = new SolidBrush(m_backColorOfSelectedNode)) {
+			if (e.Node == this.SelectedNode) {
+				bool focused = this.Focused;
+				using (SolidBrush brush = new SolidBrush(focused ? SystemColors.Highlight : m_backColorOfSelectedNode)) {
 					e.Graphics.FillRectangle(brush, e.Bounds);
 				}
-				TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? this.Font, e.Bounds, this.ForeColor, TextFormatFlags.VerticalCenter);
+				TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? this.Font, e.Bounds, focused ? SystemColors.HighlightText : this.ForeColor, TextFormatFlags.VerticalCenter);
 			} else {
 				e.DrawDefault = true;
 			}
@@ -446,8 +450,13 @@ namespace DotNetExtender.Control
 					&& Array.IndexOf(items, TopUnder(item, this.SelectedNode)) < 0) {
 					this.SelectedNode = item;
 				}
+				// Mono の TreeView は子を消すと選択項目をなくすので、残る選択項目を選び直す
+				TreeNode selected = this.SelectedNode;
 				item.Nodes.Clear();
 				item.Nodes.AddRange(items);
+				if (selected != null && selected.TreeView == this && this.SelectedNode != selected) {
+					this.SelectedNode = selected;
+				}
 			}
 			foreach (TreeNode childItem in item.Nodes) {
 				Sync(childItem, (XmlNode)childItem.Tag);

@@ -121,8 +121,15 @@ namespace DotNetExtender.Xml
 				});
 			}
 			XmlNode parent = target.ParentNode;
+			XmlNode next = target.NextSibling;
 			return Record("更新", target, xPath, delegate {
-				parent.ReplaceChild(copy, target);
+				try {
+					parent.ReplaceChild(copy, target);
+				} catch (Exception) {
+					// ReplaceChild は古いノードを除いてから挿入するので、挿入できなければ元の位置に戻す
+					parent.InsertBefore(target, next);
+					throw;
+				}
 				return copy;
 			}, delegate { parent.ReplaceChild(target, copy); });
 		}
@@ -451,7 +458,7 @@ namespace DotNetExtender.Xml
 		}
 
 		/// <summary>
-		/// 編集の前の複製を取ってから編集し、成功したときだけ履歴に残す。検証エラーは元に戻して例外にする
+		/// 編集の前の複製を取ってから編集し、成功したときだけ履歴に残す。検証で起きた例外（DTD の構文エラーも）は元に戻して投げ直す
 		/// </summary>
 		private XmlNode Record(string action, XmlNode node, string xPath, EditAction apply, RevertAction revert)
 		{
@@ -464,7 +471,7 @@ namespace DotNetExtender.Xml
 			if (m_validation) {
 				try {
 					Validate();
-				} catch (ApplicationException) {
+				} catch (Exception) {
 					revert();
 					UpdateNamespaces();
 					throw;
