@@ -756,7 +756,7 @@ namespace xml
 	    // SearchDialogEx
 	    // 
 	    this.AcceptButton = this.btSearchNext;
-	    this.AutoScaleBaseSize = new System.Drawing.Size(5, 12);
+	    // No AutoScaleBaseSize: Mono scaled the anchored controls inside the tab pages a second time, out of reach.
 	    this.CancelButton = this.btClose;
 	    this.ClientSize = new System.Drawing.Size(506, 296);
 	    this.Controls.Add(this.btClose);

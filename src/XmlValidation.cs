@@ -60,6 +60,8 @@ namespace xml
 				if (schemaPath != null) {
 					try {
 						settings.Schemas.Add(null, schemaPath);
+						// Compiled here, so a schema that reads but does not compile is reported as unreadable too.
+						settings.Schemas.Compile();
 					} catch (Exception e) {
 						throw new ApplicationException("スキーマを読み込めません。" + Environment.NewLine + e.Message, e);
 					}

@@ -132,6 +132,27 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void AttributeValuesAndNamesAreReplacedInTheDocument()
+		{
+			Form dialog = OpenSearch("ckNTAttValue");
+			Search(dialog, "x1", 1, true);
+			Control<ComboBox>(dialog, "cbNewString").Text = "y2";
+			Control<ListView>(dialog, "listView1").Items[0].Selected = true;
+			Modal.Answer(Control<Button>(dialog, "btReplaceMoveNext").PerformClick);
+			App.Settle(form);
+			Assert.Equal("<a id=\"y2\">Apple pie</a>", App.Document(form).SelectSingleNode("/r/a").OuterXml);
+
+			Control<CheckBox>(dialog, "ckNTAttValue").Checked = false;
+			Control<CheckBox>(dialog, "ckNTAttName").Checked = true;
+			Search(dialog, "id", 1, true);
+			Control<ComboBox>(dialog, "cbNewString").Text = "key";
+			Modal.Answer(Control<Button>(dialog, "btCheckAll").PerformClick);
+			Modal.Answer(Control<Button>(dialog, "btReplaceAll").PerformClick, Modal.Press(DialogResult.OK), Modal.Press(DialogResult.OK));
+			App.Settle(form);
+			Assert.Equal("<a key=\"y2\">Apple pie</a>", App.Document(form).SelectSingleNode("/r/a").OuterXml);
+		}
+
+		[Fact]
 		public void TheSourceViewIsSearchedForwardAndBackAndReplaced()
 		{
 			App.Click(form, "miSearchSourceView");

@@ -182,6 +182,15 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void ASchemaThatDoesNotCompileIsReportedAndTheProgramGoesOn()
+		{
+			string xsd = App.File("bad.xsd", "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"r\" type=\"xs:noSuchType\"/></xs:schema>");
+			App.Load(form, App.File("v.xml", "<r/>"));
+			Assert.Equal(new[] { "Open", "XmlEditor" }, App.Click(form, "miValidationByFile", Modal.FileName(xsd), Modal.Press(DialogResult.OK)));
+			Assert.Empty(App.OpenForms<ResultTextDialog>());
+		}
+
+		[Fact]
 		public void GrepToolsListTheHitsInAFolder()
 		{
 			string folder = Path.GetDirectoryName(App.File("one.xml", "<r><k>needle</k></r>"));

@@ -41,7 +41,7 @@ namespace DotNetExtender.Form
 			this.btBrowse.Name = "btBrowse";
 			this.btBrowse.Text = "参照...";
 			this.btBrowse.Location = new Point(508, 7);
-			this.btBrowse.Size = new Size(75, 22);
+			this.btBrowse.Size = new Size(75, 24);
 			this.btBrowse.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.btBrowse.Click += new EventHandler(this.btBrowse_Click);
 			this.tbPattern.Name = "tbPattern";
@@ -55,7 +55,7 @@ namespace DotNetExtender.Form
 			this.btSearch.Name = "btSearch";
 			this.btSearch.Text = "検索(&S)";
 			this.btSearch.Location = new Point(508, 63);
-			this.btSearch.Size = new Size(75, 22);
+			this.btSearch.Size = new Size(75, 24);
 			this.btSearch.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.btSearch.Click += new EventHandler(this.btSearch_Click);
 			this.listView1.Name = "listView1";
@@ -100,6 +100,7 @@ namespace DotNetExtender.Form
 				return;
 			}
 			this.listView1.Items.Clear();
+			this.lbStatus.Text = "";
 			List<ListViewItem> items = new List<ListViewItem>();
 			string folder = this.tbFolder.Text;
 			try {

@@ -1,5 +1,6 @@
 // Replaces the DotNetExtender library (no registry serves it): only the members that src/ calls.
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using DotNetExtender.Text;
 
@@ -209,8 +210,11 @@ namespace DotNetExtender.Xml
 
 		private void ReplaceAttributes(XmlElement element, string newStr)
 		{
-			XmlAttribute[] atts = new XmlAttribute[element.Attributes.Count];
-			element.Attributes.CopyTo(atts, 0);
+			// 属性そのものを控える（XmlAttributeCollection.CopyTo は複製を写すので、それを変えても文書は変わらない）
+			List<XmlAttribute> atts = new List<XmlAttribute>();
+			foreach (XmlAttribute att in element.Attributes) {
+				atts.Add(att);
+			}
 			foreach (XmlAttribute att in atts) {
 				if (m_valueType == XmlValueType.Value) {
 					if (m_compare.IsMatch(att.Value)) {
