@@ -273,6 +273,7 @@ namespace XmlEditor.Tests
 			source.Text = "<r><z/></r>";
 			App.Click(form, "tsbSyncSourceToTree");
 			Assert.Equal("<r><z /></r>", Xml);
+			Assert.Equal("edit.xml", App.Get<XmlTreeView>(form, "treeView1").Nodes[0].Text);
 
 			source.Text = "<r><broken></r>";
 			List<string> said = App.Click(form, "miSyncSourceToTree");

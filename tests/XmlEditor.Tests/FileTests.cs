@@ -182,7 +182,7 @@ namespace XmlEditor.Tests
 				App.Get<RichTextBoxEx>(form, "richTextBox1").Text = "<r><s/></r>";
 				Assert.Empty(App.Click(form, "miSyncSourceToTree"));
 				Assert.Equal("<r><s /></r>", Document.OuterXml);
-				Assert.Equal(new Uri(Path.GetDirectoryName(path) + "/").AbsoluteUri, Document.BaseURI);
+				Assert.Equal(new Uri(path).AbsoluteUri, Document.BaseURI);
 			} finally {
 				Environment.CurrentDirectory = current;
 			}

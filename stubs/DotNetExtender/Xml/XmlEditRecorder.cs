@@ -328,7 +328,12 @@ namespace DotNetExtender.Xml
 				throw new XmlException("ドキュメントが空です。");
 			}
 			XmlResolver resolver = resolveExtSource ? m_doc.Resolver : null;
-			EditXmlDocument newDoc = new EditXmlDocument(ToUri(baseUri));
+			string uri = ToUri(baseUri);
+			// そのフォルダのファイルから読んだ文書は、ファイルの URI を保つ（ツリーの最上位の項目はそのファイル名を表示する）
+			if (m_doc.BaseURI.StartsWith(uri) && m_doc.BaseURI.IndexOf('/', uri.Length) < 0) {
+				uri = m_doc.BaseURI;
+			}
+			EditXmlDocument newDoc = new EditXmlDocument(uri);
 			newDoc.XmlResolver = resolver;
 			XmlReaderSettings settings = new XmlReaderSettings();
 			settings.DtdProcessing = DtdProcessing.Parse;
