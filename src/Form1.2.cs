@@ -671,6 +671,7 @@ namespace xml
 			// Save to a file given encoding, new line feed code and BOM flag
 			SaveFile(dlgFile.FileName, dlgOption.SelectedEncoding, dlgOption.SelectedLineFeedCode, dlgOption.IsBOM);
 			UpdateView();
+			UpdateTextView();	// the XML declaration names the chosen encoding
 			return true;
 		}
 
@@ -733,6 +734,9 @@ namespace xml
 			foreach(DataGridViewRow dgr in dgAttributes.Rows) {
 
 				if (dgr.IsNewRow) continue;
+				// Under Mono the new-row line can become a real row when its edit is ended; a row
+				// with neither a name nor a value is not an attribute.
+				if (String.IsNullOrEmpty(dgr.Cells[0].Value as String) && String.IsNullOrEmpty(dgr.Cells[1].Value as String)) continue;
 
 				// Empty cells become "" in the grid itself, so no null name or value reaches
 				// UpdateElement.

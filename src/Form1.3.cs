@@ -917,7 +917,9 @@ namespace xml {
             // it. The first page starts with an empty buffer and an empty carry-over line.
             // Mono places and measures printed text in points, not in the hundredths of an inch of
             // the margins, so a printed page is scaled to hundredths of an inch (the preview is not).
+            // Mono keeps one Graphics for the whole job, so the scale of the page before is reset first.
             if (Type.GetType("Mono.Runtime") != null && !printDocument1.PrintController.IsPreview) {
+                e.Graphics.ResetTransform();
                 e.Graphics.ScaleTransform(0.72f, 0.72f);
             }
             float YPosition = 0;

@@ -1240,6 +1240,9 @@ namespace xml
 		return;
 	    } finally {
 		m_silent = false;
+		// The rows above were selected silently, which moved only the editor's node; the tree and
+		// the node edit panel are now pointed at that node too.
+		m_host.SelectXmlNode(m_host.SelectedXmlNode, false);
 		m_host.ResetProgressBar(0);
 		m_host.EndReplace();
 	    }

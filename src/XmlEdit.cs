@@ -221,6 +221,12 @@ namespace xml
 
             if (this.recorder.XmlDoc != null && this.recorder.XmlDoc.HasChildNodes)
             {
+				//XML宣言のエンコード指定を保存する文字コードに合わせる
+				System.Xml.XmlDeclaration dec = this.recorder.XmlDoc.FirstChild as System.Xml.XmlDeclaration;
+				if (dec != null && enc != null && enc.CodePage != this.Encoding.CodePage)
+				{
+					dec.Encoding = enc.WebName;
+				}
                 string s = DotNetExtender.Xml.XmlUtility.ConvertXmlNodeToString(this.recorder.XmlDoc, lineFeed, indentNum, lineSeparator.LineSeparator, m_handleTagAsText, m_resolveEntity, true, this.m_singleQuatation, this.escapedWindows31J);
 			
 				if (enc == null)

@@ -98,6 +98,24 @@ namespace XmlEditor.Tests
 			Assert.Equal(new[] { "k=changed", "n=new" }, Attributes(grid));
 		}
 
+		[Fact]
+		public void AnEmptyRowLeftInTheAttributeGridIsNoAttributeButANamelessValueIsRefused()
+		{
+			App.Select(form, "/r/a");
+			DataGridView grid = App.Get<DataGridView>(form, "dgAttributes");
+			grid.Focus();
+			Type(grid, 1, 1, "w");
+			// an edit started on the new-row line and left empty
+			grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+			grid.BeginEdit(true);
+			Assert.Empty(App.Click(form, "miUpdateElement"));
+			Assert.Equal("<a id=\"1\" k=\"w\">text</a>", App.Document(form).SelectSingleNode("/r/a").OuterXml);
+
+			Type(grid, grid.NewRowIndex, 1, "value");
+			Assert.Single(App.Click(form, "miUpdateElement"));
+			Assert.Equal("<a id=\"1\" k=\"w\">text</a>", App.Document(form).SelectSingleNode("/r/a").OuterXml);
+		}
+
 		/// <summary>Types the text into a cell of the grid, as a user does, and leaves the cell.</summary>
 		private static void Type(DataGridView grid, int row, int column, string text)
 		{

@@ -109,6 +109,25 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void SaveAsInAnotherEncodingNamesItInTheDeclarationAndOpensAgain()
+		{
+			App.Load(form, App.File("a.xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><a>テキスト</a>"));
+			string path = Path.Combine(Path.GetDirectoryName(App.File("x", "")), "utf16.xml");
+			App.Click(form, "miSaveAs", Modal.FileName(path), delegate(Form options) {
+				ComboBox encodings = (ComboBox)options.Controls.Find("cbEncoding", true)[0];
+				encodings.SelectedIndex = encodings.FindStringExact("UTF-16");
+				((CheckBox)options.Controls.Find("ckBOM", true)[0]).Checked = true;
+				((Button)options.Controls.Find("btOK", true)[0]).PerformClick();
+			});
+			Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-16\"?>", File.ReadAllText(path, Encoding.Unicode).TrimStart('\uFEFF'));
+			Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-16\"?>", SourceText);
+
+			Assert.True(App.Load(form, path));
+			Assert.Equal("テキスト", Document.DocumentElement.InnerText);
+			Assert.Equal(Encoding.Unicode.CodePage, App.Get<XmlEdit>(form, "m_XmlEdit").Encoding.CodePage);
+		}
+
+		[Fact]
 		public void SaveOverwritesTheFileAndANeverSavedDocumentGoesThroughSaveAs()
 		{
 			string path = App.File("a.xml", "<a/>");

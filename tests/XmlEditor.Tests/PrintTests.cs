@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using xml;
@@ -86,17 +87,29 @@ namespace XmlEditor.Tests
 			Assert.Null(App.Get<StringReader>(form, "textToPrint").ReadLine());
 		}
 
-		[Fact]
-		public void PrintWritesEveryLineOfTheSourceViewWithinThePages()
+		private static string PdfToText(string options)
 		{
-			LoadLines(80);
-			string pdf = Print();
-			Assert.NotNull(pdf);
-			Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+			Process p = Process.Start(new ProcessStartInfo("pdftotext", options + " -") { UseShellExecute = false, RedirectStandardOutput = true });
 			string text = p.StandardOutput.ReadToEnd();
 			p.WaitForExit();
-			for (int i = 0; i < 80; i++) {
+			return text;
+		}
+
+		[Fact]
+		public void PrintWritesEveryLineOfTheSourceViewWithinThePagesEachPageAlike()
+		{
+			LoadLines(150);
+			string pdf = Print();
+			Assert.NotNull(pdf);
+			string text = PdfToText("\"" + pdf + "\"");
+			for (int i = 0; i < 150; i++) {
 				Assert.Contains("<line n=\"" + i + "\">text" + i + "</line>", text);
+			}
+			// the first line of every page at the same top margin
+			MatchCollection tops = Regex.Matches(PdfToText("-bbox \"" + pdf + "\""), "<page[^>]*>\\s*<word xMin=\"[0-9.]+\" (yMin=\"[0-9.]+\") xMax=\"[0-9.]+\" yMax=\"[0-9.]+\"");
+			Assert.Equal(3, tops.Count);
+			foreach (Match top in tops) {
+				Assert.Equal(tops[0].Groups[1].Value, top.Groups[1].Value);
 			}
 		}
 

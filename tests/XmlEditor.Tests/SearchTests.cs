@@ -132,6 +132,22 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void AfterReplaceAllUpdateElementChangesOnlyTheNodeTheTreeShows()
+		{
+			App.Select(form, "/r/a");
+			Form dialog = OpenSearch("ckNTText");
+			Search(dialog, "apple", 1, false);
+			Control<ComboBox>(dialog, "cbNewString").Text = "pear";
+			Modal.Answer(Control<Button>(dialog, "btCheckAll").PerformClick);
+			Modal.Answer(Control<Button>(dialog, "btReplaceAll").PerformClick, Modal.Press(DialogResult.OK), Modal.Press(DialogResult.OK));
+			dialog.Close();
+			App.Settle(form);
+			string replaced = App.Document(form).DocumentElement.OuterXml;
+			App.Click(form, "miUpdateElement");
+			Assert.Equal(replaced, App.Document(form).DocumentElement.OuterXml);
+		}
+
+		[Fact]
 		public void AttributeValuesAndNamesAreReplacedInTheDocument()
 		{
 			Form dialog = OpenSearch("ckNTAttValue");
