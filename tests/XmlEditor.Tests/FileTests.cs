@@ -119,7 +119,7 @@ namespace XmlEditor.Tests
 				((CheckBox)options.Controls.Find("ckBOM", true)[0]).Checked = true;
 				((Button)options.Controls.Find("btOK", true)[0]).PerformClick();
 			});
-			Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-16\"?>", File.ReadAllText(path, Encoding.Unicode).TrimStart('\uFEFF'));
+			Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-16\"?>", File.ReadAllText(path, Encoding.Unicode));
 			Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-16\"?>", SourceText);
 
 			Assert.True(App.Load(form, path));
