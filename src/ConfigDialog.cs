@@ -134,6 +134,7 @@ namespace xml
 					if(s == DOCTYPE){
 						cs = CheckState.Checked;
 					}
+					hk.Close();
 				}
 				checkedListBox1.SetItemCheckState( i, cs );
 			}
@@ -818,8 +819,7 @@ namespace xml
 
 			// The list keeps every listed extension, checked or not. Check state is not saved,
 			// since the constructor rebuilds it from the registry.
-			config.extNameList.Clear();
-			config.extNameList.AddRange(this.checkedListBox1.Items);
+			config.extNameList = new System.Collections.ArrayList(this.checkedListBox1.Items);
 
 			config.sendTo					= this.ckSendTo.Checked;
 
@@ -880,17 +880,18 @@ namespace xml
 				}
 
 				// First detaches every listed extension, checked or not. Keys that have subkeys
-				// only get their default value blanked, so other applications' data under them
-				// survives. Empty keys are deleted outright.
+				// or named values only get their default value blanked, so other applications'
+				// data under them survives. Keys holding nothing else are deleted outright.
 				for(int i=0; i<checkedListBox1.Items.Count; i++){
 					string key = (string)checkedListBox1.Items[i];
 					hk = Registry.ClassesRoot.OpenSubKey((string)checkedListBox1.Items[i],true);
 					if(hk !=null){
-						if(hk.SubKeyCount>0){
+						if(hk.SubKeyCount>0 || hk.ValueCount>(hk.GetValue("")==null ? 0 : 1)){
 							hk.SetValue("","");
 						}else{
 							Registry.ClassesRoot.DeleteSubKey((string)checkedListBox1.Items[i]);
 						}
+						hk.Close();
 					}
 				}
 
@@ -900,6 +901,7 @@ namespace xml
 				foreach(string s1 in checkedListBox1.CheckedItems){
 					hk = Registry.ClassesRoot.CreateSubKey(s1);
 					hk.SetValue("",DOCTYPE);
+					hk.Close();
 				}
 				// hk is non-null here whenever any extension was listed, even with none checked,
 				// so the shell is told that associations changed after any change made by the loop

@@ -439,9 +439,8 @@ namespace xml
       {
         if (type == XmlNodeType.Element) {
           str = selectNode.Name;
-          // This is an ordinal, case-sensitive pre-check, so with ignoreCase a match differing
-          // only in case is never replaced. It also throws if name is null.
-          if (0 <= str.IndexOf(name)) {
+          // Each pre-check matches as the search and the replace do, with ignoreCase and option.
+          if (new TextCompare(name, ignoreCase, option).IsMatch(str)) {
             str = TextCompare.Replace(str, name, newStr, ignoreCase, option);
             result = m_XmlEdit.UpdateTagName(str, prefix, uri);
           }
@@ -456,7 +455,7 @@ namespace xml
             }
           }
           str = selectNode.Value;
-          if (0 <= str.IndexOf(val)) {
+          if (new TextCompare(val, ignoreCase, option).IsMatch(str)) {
             str = TextCompare.Replace(str, val, newStr, ignoreCase, option);
             // A sole text child is updated through its element; otherwise the text node's value is
             // set directly.
@@ -471,7 +470,7 @@ namespace xml
           // node is committed as a whole. result comes from that commit even when nothing matched.
           foreach (XmlAttribute attr in selectNode.Attributes) {
             str = attr.Value;
-            if (0 <= str.IndexOf(val)) {
+            if (new TextCompare(val, ignoreCase, option).IsMatch(str)) {
               str = TextCompare.Replace(str, val, newStr, ignoreCase, option);
               attr.Value = str;
             }
@@ -479,19 +478,19 @@ namespace xml
           result = m_XmlEdit.ReplaceSelectedNode(selectNode);
         } else if (type == XmlNodeType.CDATA || type == XmlNodeType.Comment) {
           str = selectNode.Value;
-          if (0 <= str.IndexOf(val)) {
+          if (new TextCompare(val, ignoreCase, option).IsMatch(str)) {
             str = TextCompare.Replace(str, val, newStr, ignoreCase, option);
             result = m_XmlEdit.UpdateValue(str);
           }
         } else if (type == XmlNodeType.ProcessingInstruction && val != null) {
           str = selectNode.Value;
-          if (0 <= str.IndexOf(val)) {
+          if (new TextCompare(val, ignoreCase, option).IsMatch(str)) {
             str = TextCompare.Replace(str, val, newStr, ignoreCase, option);
             result = m_XmlEdit.UpdateProcessingInstruction(selectNode.Name, str);
           }
         } else if (type == XmlNodeType.ProcessingInstruction && name != null) {
           str = selectNode.Name;
-          if (0 <= str.IndexOf(name)) {
+          if (new TextCompare(name, ignoreCase, option).IsMatch(str)) {
             str = TextCompare.Replace(str, name, newStr, ignoreCase, option);
             result = m_XmlEdit.UpdateProcessingInstruction(str, selectNode.Value);
           }
@@ -601,8 +600,12 @@ namespace xml
 				if (MessageBox.Show("ソースビューの編集中です。変更内容を反映して保存しますか？",
 					"確認", MessageBoxButtons.OKCancel) == DialogResult.OK)
 				{
-					SyncSourceViewToTreeView();
-					return true;
+					// A source that does not parse stops the save, and its edits stay pending.
+					if (SyncSourceViewToTreeView()) {
+						return true;
+					}
+					srcChanged = true;
+					return false;
 				} else {
 					// Cancel aborts the save entirely, rather than saving without the pending
 					// edits.
@@ -912,8 +915,9 @@ namespace xml
 		/// <summary>
 		/// Apply source view to tre view manipulate.
 		/// </summary>
-		private void SyncSourceViewToTreeView()
+		private bool SyncSourceViewToTreeView()
 		{
+			bool result = true;
 			// Re-store whole of XML source text into the XmlDocument.
 			if (!conf.vwShowSelectedNodeOnly || m_XmlEdit.SelectedNode.NodeType == XmlNodeType.Document) {
 				if (m_XmlEdit.LoadXmlText(richTextBox1.Text, conf.opResolveExtSource)) {
@@ -927,6 +931,7 @@ namespace xml
 					treeView1.UpdateAll(m_XmlEdit.XmlDoc, conf.vwExpandTreeAtLoad);
 				} else {
 					treeView1.UpdateAllOnlyTag(m_XmlEdit.XmlDoc);
+					result = false;
 				}
 			} else {
 				// Re-store source text into the XmlDocument
@@ -939,11 +944,13 @@ namespace xml
 					if (m_XmlEdit.SelectedNode != null) {
 						treeView1.UpdateSelectedNodeParentOnlyTag(m_XmlEdit.SelectedNode.ParentNode);
 					}
+					result = false;
 				}
 			}
 			// Cleared even when parsing failed, so rejected source edits are no longer reported as
-			// pending.
+			// pending; a save puts the flag back.
 			srcChanged = false;
+			return result;
 		}
 
 		/// <summary>

@@ -65,10 +65,10 @@ namespace xml {
                 if (retDialog != DialogResult.OK) {
                     return;
                 }
-                StreamWriter sw = new StreamWriter(
-                    sDlg.FileName, false, Encoding.GetEncoding(charSet.CodePage));
-                sw.Write(base64);
-                sw.Close();
+                using (StreamWriter sw = new StreamWriter(
+                    sDlg.FileName, false, Encoding.GetEncoding(charSet.CodePage))) {
+                    sw.Write(base64);
+                }
             }
         }
 
@@ -708,6 +708,9 @@ namespace xml {
         /// 前に追加 (paste)
         /// </summary>
         private void menuEditPastePrev_Click(object sender, EventArgs e) {
+            if (PasteAnotherControl()) {
+                return;
+            }
             if (treeView1.Focused) {
                 if (m_XmlEdit.PasteSelectedNode(InsertType.INSERT_PREV, true)) {
                     changed = true;
@@ -750,6 +753,10 @@ namespace xml {
                 richTextBox1.Undo();
             } else if (richTextBox2.Focused) {
                 richTextBox2.Undo();
+            } else if (textBox1.Focused) {
+                textBox1.Undo();
+            } else if (textBox2.Focused) {
+                textBox2.Undo();
             } else if (m_XmlEdit.Undo()) {
                 UpdateViewAfterUndoRedo();
             }
@@ -900,11 +907,36 @@ namespace xml {
             printBuffer = new StringBuilder();
             // Mono's preview keeps a controller that a print has left on the document, and leaves
             // its own there afterwards: the preview gets a preview controller, and the document's
-            // own is put back after it, as on Windows.
+            // own is put back after it, as on Windows. Mono's print button (tag 0) only writes a
+            // line, so there the button prints the document with its own controller.
             System.Drawing.Printing.PrintController controller = printDocument1.PrintController;
-            printDocument1.PrintController = new System.Drawing.Printing.PreviewPrintController();
+            if (Type.GetType("Mono.Runtime") != null) {
+                printDocument1.PrintController = new System.Drawing.Printing.PreviewPrintController();
+                foreach (Control c in defPrtDialog.Controls) {
+                    if (c is ToolBar) {
+                        ((ToolBar)c).ButtonClick += delegate(object o, ToolBarButtonClickEventArgs a) {
+                            if (0.Equals(a.Button.Tag)) {
+                                printDocument1.PrintController = controller;
+                                printDocument1.Print();
+                                printDocument1.PrintController = new System.Drawing.Printing.PreviewPrintController();
+                            }
+                        };
+                    }
+                }
+            }
             defPrtDialog.ShowDialog();
             printDocument1.PrintController = controller;
+        }
+
+        /// <summary>
+        /// 印刷開始
+        /// </summary>
+        private void printDocument1_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e) {
+            // Each job reads the source text from its start, so a print from the preview window
+            // does not find the reader that the preview has used up.
+            textToPrint = new StringReader(richTextBox1.Text);
+            printLineToNextPage = "";
+            printBuffer = new StringBuilder();
         }
 
         /// <summary>
@@ -1016,8 +1048,9 @@ namespace xml {
 
             // line is non-null only when the loop stopped because the page was full, not because
             // the text ran out. In that case the last line read has already been printed, and
-            // another page is requested.
-            if (line != null) {
+            // another page is requested. So it is when the rest of a carried-over line filled this
+            // page and lines are still unread.
+            if (line != null || textToPrint.Peek() >= 0) {
                 e.HasMorePages = true;
             } else {
                 e.HasMorePages = false;

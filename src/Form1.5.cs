@@ -67,6 +67,11 @@ namespace xml
 
 		private void Form1_Closed(object sender, System.EventArgs e)
 		{
+			// A source view still being filled would call into the closed window, so it is stopped.
+			if ( sourceViewUpdateThread != null && sourceViewUpdateThread.IsAlive )
+			{
+				sourceViewUpdateThread.Abort();
+			}
 			//一時ファイル、フォルダの削除
 			DeleteTempDirectries();
 			DeleteTempFiles();
@@ -296,6 +301,7 @@ namespace xml
 			catch ( System.UnauthorizedAccessException ex )
 			{
 				MessageBox.Show( ex.Message, "ファイル保存エラー", MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
+				tempFolderList.Add( tFolderName );
 				// A null return tells the caller to skip navigation.
 				return null;
 			}
@@ -307,7 +313,8 @@ namespace xml
 			if ( externalStyle!=null )
 			{
                 string cp;
-                if (File.Exists(externalStyle))
+                // An unsaved document has no folder to resolve a relative reference against.
+                if (File.Exists(externalStyle) || m_XmlEdit.FileName == String.Empty)
                 {
                     cp = externalStyle;
                 }
@@ -359,9 +366,9 @@ namespace xml
 			}
 
 			// Collapses doubled backslashes, e.g. when GetDirectoryName returns a root such as
-			// "C:\" and another "\" is appended. Note that this also turns a leading UNC
-			// "\\server" into "\server".
-			tTmpFile = tTmpFile.Replace( @"\\", @"\" ); //ネットワークファイルの時に変な表示になるのでその対略
+			// "C:\" and another "\" is appended. The first character is kept apart, so a leading
+			// UNC "\\server" stays as it is.
+			tTmpFile = tTmpFile.Substring( 0, 1 ) + tTmpFile.Substring( 1 ).Replace( @"\\", @"\" ); //ネットワークファイルの時に変な表示になるのでその対略
 			//元ファイルの一時ファイル消しとく
 			DeleteTempFiles();
 			try

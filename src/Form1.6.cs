@@ -166,15 +166,14 @@ namespace xml
 		public int FindText(string key, RichTextBoxFinds options)
 		{
 			// The search starts one character after the current caret, so repeating it moves on to
-			// the next match instead of finding the same one again.
+			// the next match instead of finding the same one again; at the end of the text it
+			// starts at the end, and finds nothing.
 			int ret = richTextBox1.Find(
 				key, 
-				richTextBox1.SelectionStart + 1, 
+				Math.Min(richTextBox1.SelectionStart + 1, richTextBox1.TextLength), 
 				-1, 
 				options);
 
-			MessageBox.Show(richTextBox1.SelectionLength.ToString());
-			
 			// 検索後にフォーカスにより検索文字列へのマーキングをキャンセルする。
 			richTextBox1.Focus();
 			return ret;

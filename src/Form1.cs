@@ -1852,6 +1852,7 @@ namespace xml {
 			this.toolStripMenuItem12.Name = "toolStripMenuItem12";
 			this.toolStripMenuItem12.Size = new System.Drawing.Size(204, 22);
 			this.toolStripMenuItem12.Text = "貼り付け（次ノード）(&N)";
+			this.toolStripMenuItem12.Click += new System.EventHandler(this.menuEditPasteNext_Click);
 			// 
 			// menuItem50
 			// 
@@ -3155,6 +3156,7 @@ namespace xml {
 			// 
 			// printDocument1
 			// 
+			this.printDocument1.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.printDocument1_BeginPrint);
 			this.printDocument1.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.printDocument1_PrintPage);
 			// 
 			// dataGridTextBoxColumn2

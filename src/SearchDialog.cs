@@ -290,6 +290,7 @@ namespace xml
 			this.cbKey.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.cbKey.Location = new System.Drawing.Point(8, 24);
 			this.cbKey.Name = "cbKey";
+			this.cbKey.TextChanged += new System.EventHandler(this.controlCondition_Change);
 			this.cbKey.Size = new System.Drawing.Size(344, 20);
 			this.cbKey.TabIndex = 1;
 			// 
@@ -370,6 +371,9 @@ namespace xml
 		}
 
 		private void controlCondition_Change(object sender, System.EventArgs e) {
+			// The last search's criteria no longer describe the dialog, so no replace uses them
+			// until the next search (a None node type replaces nothing).
+			this.nodeType = XmlNodeType.None;
 			this.SetControlCondition();
 		}
 
@@ -456,7 +460,8 @@ namespace xml
 			string newText = this.cbNewString.Text;
 			CheckCondition cc = TextCompare.GetCheckCondition(this.cbCompareOption.Text);
 			// This reuses nodeType, keyName and keyValue from the last Search call. Before any
-			// search has run they are the defaults, with keyName and keyValue null.
+			// search has run, or after the key or node type has changed, nodeType is None and
+			// nothing is replaced.
 			if (((Form1)this.Owner).ReplaceSelectedNode(this.nodeType, newText, this.keyName, this.keyValue, !ckDistinctCase.Checked, cc)) {
 				((Form1)this.Owner).UpdateSelectedTreeNode();
 			}
@@ -474,13 +479,12 @@ namespace xml
 			// replace all.
 			string newText = this.cbNewString.Text;
 			// Replace all forces the first search to start at the root. The first call below
-			// replaces the node that is selected at the moment, before any search.
+			// replaces the node that the last search selected, before any search.
 			this.ckSearchFromRoot.Checked = true;
 			CheckCondition cc = TextCompare.GetCheckCondition(this.cbCompareOption.Text);
-			((Form1)this.Owner).ReplaceSelectedNode(this.nodeType, newText, this.keyName, this.keyValue, !ckDistinctCase.Checked, cc);
-			int i = 0;
+			int i = ((Form1)this.Owner).ReplaceSelectedNode(this.nodeType, newText, this.keyName, this.keyValue, !ckDistinctCase.Checked, cc) ? 1 : 0;
 			// The loop ends when a search finds nothing. The count includes only replacements that
-			// report success, so the first call above is never counted.
+			// report success.
 			while (!this.Search(false).Equals(false)) {
 				if (((Form1)this.Owner).ReplaceSelectedNode(this.nodeType, newText, this.keyName, this.keyValue, !this.ckDistinctCase.Checked, cc)) {
 					i ++;
@@ -513,6 +517,7 @@ namespace xml
 			this.cbNewString.Visible = true;
 			this.label2.Visible = true;
 			this.btReplaceAll.Visible = true;
+			this.SetControlCondition();
 			this.Text = "検索／置換";
 		}
 

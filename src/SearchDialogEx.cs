@@ -1416,7 +1416,12 @@ namespace xml
 		nodeList.Add(node);
 	    }
 	    if ( nodeList.Count > 0 ) {
-		DoSearch((XmlNode[])nodeList.ToArray(typeof(XmlNode)));
+		// A narrowing with no XPath or no node type is reported as the first search reports it.
+		try {
+		    DoSearch((XmlNode[])nodeList.ToArray(typeof(XmlNode)));
+		} catch(ApplicationException ae) {
+		    MessageBox.Show(ae.Message, "XmlEditor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+		}
 	    }
 	}
 

@@ -234,7 +234,7 @@ namespace xml
 					enc = this.Encoding;
 				}
 
-				DotNetExtender.Xml.XmlUtility.SaveText(sFileName, s, enc, this.LineSeparator, appendBOM);
+				DotNetExtender.Xml.XmlUtility.SaveText(sFileName, s, enc, lineSeparator, appendBOM);
 
 				if (storeName)
 				{
@@ -328,6 +328,7 @@ namespace xml
 							escape = true;
 							escapedText = strText;
 
+							reader.Close();
 							strReader = new System.IO.StringReader(strText);
 							reader = System.Xml.XmlReader.Create(strReader, settings, context);
 							doc.Load(reader);
@@ -2574,7 +2575,7 @@ namespace xml
 		/// <returns>選択できたならtrueを返す</returns>
 		public bool SelectNode(System.Xml.XmlNode node)
 		{
-			if (node == null || this.selectedNode == null)
+			if (node == null)
 			{
 				return false;
 			}

@@ -197,6 +197,11 @@ namespace XmlEditor.Tests
 			XmlTreeView tree = App.Get<XmlTreeView>(form, "treeView1");
 			App.Call(form, "treeView1_KeyDown", tree, new KeyEventArgs(Keys.Delete));
 			Assert.Null(App.Document(form).SelectSingleNode("/r/a"));
+
+			// the tree's context menu pastes as the next node too
+			App.Select(form, "/r/b[2]");
+			App.Click(form, "toolStripMenuItem12");
+			Assert.Equal("c", App.Document(form).DocumentElement.LastChild.LocalName);
 		}
 
 		[Fact]
@@ -282,6 +287,15 @@ namespace XmlEditor.Tests
 			Assert.Equal(end, Xml);
 			App.Click(form, "miUndo");
 			Assert.NotEqual(end, Xml);
+
+			// in the tag name box, undo takes back the typing there and not the document's last step
+			string undone = Xml;
+			string name = NameBox.Text;
+			NameBox.Focus();
+			NameBox.SelectedText = "zz";
+			App.Click(form, "miUndo");
+			Assert.Equal(name, NameBox.Text);
+			Assert.Equal(undone, Xml);
 		}
 
 		[Fact]

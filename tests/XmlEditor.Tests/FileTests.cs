@@ -132,7 +132,13 @@ namespace XmlEditor.Tests
 		{
 			string path = App.File("a.xml", "<a/>");
 			App.Load(form, path);
-			App.Get<RichTextBoxEx>(form, "richTextBox1").Text = "<a><new/></a>";
+			// a source view edit that does not parse stops the save
+			RichTextBoxEx source = App.Get<RichTextBoxEx>(form, "richTextBox1");
+			source.Focus();
+			source.Text = "<a><new/>";
+			Assert.Equal(new[] { "確認", "XML形式エラー" }, App.Click(form, "tsbSave", Modal.Press(DialogResult.OK), Modal.Press(DialogResult.OK)));
+			Assert.Equal("<a/>", File.ReadAllText(path));
+			source.Text = "<a><new/></a>";
 			App.Click(form, "miSyncSourceToTree");
 			App.Click(form, "tsbSave");
 			Assert.Contains("<new />", File.ReadAllText(path));
@@ -187,6 +193,23 @@ namespace XmlEditor.Tests
 			saved.Load(config);
 			Assert.Equal(path, saved.SelectSingleNode("/Configuration/recentUsedFile/string[last()]").InnerText);
 			Assert.NotNull(saved.SelectSingleNode("/Configuration/vwWindowSize"));
+			form = App.Start();
+		}
+
+		[Fact]
+		public void QuitWhileTheSourceViewIsStillFillingEndsCleanly()
+		{
+			StringBuilder sb = new StringBuilder("<r>");
+			for (int i = 0; i < 20000; i++) {
+				sb.Append("<line n=\"" + i + "\">text" + i + "</line>");
+			}
+			string path = App.File("big.xml", sb.Append("</r>").ToString());
+			Modal.Answer(delegate { App.Call(form, "LoadXmlFile", path); });
+			System.Threading.Thread worker = App.Get<System.Threading.Thread>(form, "sourceViewUpdateThread");
+			Assert.True(worker.IsAlive);
+			Modal.Answer(form.Close, Modal.Press(DialogResult.No));
+			Assert.True(form.IsDisposed);
+			Assert.True(worker.Join(10000));
 			form = App.Start();
 		}
 

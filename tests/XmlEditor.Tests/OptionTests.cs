@@ -58,6 +58,14 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void OkWithNoExtensionListKeepsTheListedExtensions()
+		{
+			Configuration.Instance().extNameList = null;
+			App.Click(form, "miConfiguration", delegate(Form dialog) { Control<Button>(dialog, "button1").PerformClick(); });
+			Assert.Equal(new object[] { ".xml", ".xsl", ".xhtml", ".xsd" }, Configuration.Instance().extNameList.ToArray());
+		}
+
+		[Fact]
 		public void EditShortcutKeysWritesShortcutXmlAndExplainsItWithKeysTxt()
 		{
 			string dir = Path.GetDirectoryName(Application.ExecutablePath);

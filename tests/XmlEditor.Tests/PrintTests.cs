@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -49,9 +51,15 @@ namespace XmlEditor.Tests
 		/// <summary>Prints with the print dialog's OK button and returns the PDF that CUPS writes to ~/PDF, or null.</summary>
 		private string Print()
 		{
-			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
 			DateTime start = DateTime.Now;
 			App.Click(form, "miPrint", delegate(Form dialog) { ((Button)dialog.AcceptButton).PerformClick(); });
+			return Pdf(start);
+		}
+
+		/// <summary>The PDF that CUPS writes to ~/PDF for a job started at the time, or null.</summary>
+		private static string Pdf(DateTime start)
+		{
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
 			for (int i = 0; i < 200; i++) {
 				Thread.Sleep(100);
 				if (Directory.Exists(folder)) {
@@ -85,6 +93,63 @@ namespace XmlEditor.Tests
 			Preview(() => pages > 0);
 			Assert.True(pages >= 2, "pages: " + pages);
 			Assert.Null(App.Get<StringReader>(form, "textToPrint").ReadLine());
+		}
+
+		[Fact]
+		public void ALongLineWhoseRestFillsAPageIsFollowedByTheNextLinesOnAnotherPage()
+		{
+			LoadLines(1);
+			PrintDocument document = App.Get<PrintDocument>(form, "printDocument1");
+			// a small printed area, so that the line stays short
+			document.DefaultPageSettings.Margins = new Margins(300, 300, 400, 500);
+			int rows = 0;
+			int perRow = 0;
+			PrintPageEventHandler measure = delegate(object sender, PrintPageEventArgs e) {
+				Font font = App.Get<Font>(form, "printFont");
+				rows = (int)Math.Ceiling(e.MarginBounds.Height / font.GetHeight(e.Graphics));
+				while (e.Graphics.MeasureString(new string('x', perRow + 1), font).Width <= e.MarginBounds.Width) {
+					perRow++;
+				}
+			};
+			document.PrintPage += measure;
+			Preview(() => rows > 0);
+			document.PrintPage -= measure;
+
+			// "<r>" and the line fill page one, the rest of the line all of page two
+			App.Load(form, App.File("long.xml", "<r>\n" + new string('x', 2 * (rows - 1) * perRow + perRow / 2) + "\nend</r>"));
+			int pages = 0;
+			document.PrintPage += delegate { pages++; };
+			Preview(() => pages > 0);
+			Assert.Equal(3, pages);
+			Assert.Null(App.Get<StringReader>(form, "textToPrint").ReadLine());
+		}
+
+		[Fact]
+		public void ThePreviewWindowsPrintButtonPrintsTheWholeText()
+		{
+			LoadLines(3);
+			int pages = 0;
+			App.Get<PrintDocument>(form, "printDocument1").PrintPage += delegate { pages++; };
+			DateTime start = DateTime.Now;
+			App.Click(form, "miPrintPrev", delegate(Form preview) {
+				for (int i = 0; i < 20 && pages == 0; i++) {
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
+				foreach (Control c in preview.Controls) {
+					if (c is ToolBar) {
+						ToolBarButtonClickEventArgs print = new ToolBarButtonClickEventArgs(((ToolBar)c).Buttons[0]);
+						typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { print });
+					}
+				}
+				preview.Close();
+			});
+			string pdf = Pdf(start);
+			Assert.NotNull(pdf);
+			string text = PdfToText("\"" + pdf + "\"");
+			for (int i = 0; i < 3; i++) {
+				Assert.Contains("<line n=\"" + i + "\">text" + i + "</line>", text);
+			}
 		}
 
 		private static string PdfToText(string options)

@@ -109,6 +109,24 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void NarrowingSearchesTheListedHitsAgainAndReportsAnEmptyXPath()
+		{
+			Form dialog = OpenSearch("ckNTText", "ckNTComment");
+			Assert.Equal(4, Search(dialog, "apple", 1, false).Count);
+			ListView list = Control<ListView>(dialog, "listView1");
+			Control<ComboBox>(dialog, "cbKey").Text = "pi";
+			Control<TabControl>(dialog, "tabControl1").SelectedIndex = 0;
+			Modal.Answer(Control<Button>(dialog, "btNarrowSearch").PerformClick);
+			Assert.Equal(new[] { "Apple pie", "pineapple tart" }, new[] { list.Items[0].SubItems[2].Text, list.Items[1].SubItems[2].Text });
+
+			Control<CheckBox>(dialog, "ckXPath").Checked = true;
+			Control<ComboBox>(dialog, "cbXPath").Text = "";
+			Control<TabControl>(dialog, "tabControl1").SelectedIndex = 0;
+			Assert.Equal(new[] { "XmlEditor" }, Modal.Answer(Control<Button>(dialog, "btNarrowSearch").PerformClick));
+			Assert.Equal(2, list.Items.Count);
+		}
+
+		[Fact]
 		public void ReplaceTheSelectedHitAndReplaceAllChangeTheDocumentAndTheHistoryIsKept()
 		{
 			Form dialog = OpenSearch("ckNTText");

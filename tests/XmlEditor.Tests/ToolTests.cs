@@ -95,6 +95,15 @@ namespace XmlEditor.Tests
 			App.Close(form);
 			Assert.False(File.Exists(preview));
 			form = App.Start();
+
+			// a document that no file holds (an XSLT result) naming a relative stylesheet goes to the system temp folder
+			App.Load(form, App.File("b.xml", "<r/>"));
+			App.Click(form, "miApplyXslt", Modal.FileName(App.File("styled.xsl", "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:template match=\"/\"><xsl:processing-instruction name=\"xml-stylesheet\">href=\"s.css\"</xsl:processing-instruction><r>styled</r></xsl:template></xsl:stylesheet>")));
+			App.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
+			App.Settle(form);
+			string folder = App.Get<List<string>>(form, "tempFolderList")[0];
+			Assert.Contains("styled", File.ReadAllText(Directory.GetFiles(folder)[0]));
+			App.Get<TabControl>(form, "tabControl1").SelectedIndex = 0;
 		}
 
 		[Fact]

@@ -93,12 +93,15 @@ namespace DotNetExtender.Xml
 		}
 
 		/// <summary>
-		/// 文字列を指定の文字コードで保存する（改行コードは変換しない）
+		/// 文字列を指定の文字コードと改行コードで保存する
 		/// </summary>
 		public static void SaveText(string fileName, string text, Encoding encoding, LineFeed lineFeed, bool appendBOM)
 		{
 			if (encoding == null) {
 				encoding = Encoding.UTF8;
+			}
+			if (lineFeed != null) {
+				text = LineFeed.NormalizeLineFeed(text, lineFeed.LineSeparator);
 			}
 			using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write)) {
 				if (appendBOM) {
