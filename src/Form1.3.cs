@@ -876,16 +876,12 @@ namespace xml {
         private void menuItemPrint_Click(object sender, EventArgs e) {
             PrintDialog defPrtDialog = new PrintDialog();
             defPrtDialog.Document = printDocument1;
-            // The reader and font are captured before the dialog is shown, because the PrintPage
-            // handler reads them for every page.
-            textToPrint = new StringReader(richTextBox1.Text);
+            // The font is captured before the dialog is shown, because the PrintPage handler reads
+            // it for every page. The reader and the carry-over state are reset for each job by
+            // printDocument1_BeginPrint.
             printFont = richTextBox1.Font;
             DialogResult retDialog = defPrtDialog.ShowDialog();
             if (retDialog == DialogResult.OK) {
-                // The carry-over state is reset so that the first page does not resume a line left
-                // over from an earlier print job.
-                printLineToNextPage = "";
-                printBuffer = new StringBuilder();
                 printDocument1.Print();
             }
         }
@@ -898,13 +894,10 @@ namespace xml {
             defPrtDialog.Document = printDocument1;
             defPrtDialog.UseAntiAlias = true;
             // The preview renders pages through the same PrintPage handler, so it needs the same
-            // fresh reader and reset state as printing does.
-            textToPrint = new StringReader(richTextBox1.Text);
+            // font; printDocument1_BeginPrint gives it a fresh reader and reset state.
             printFont = richTextBox1.Font;
             defPrtDialog.Width = this.Width;
             defPrtDialog.Height = this.Height;
-            printLineToNextPage = "";
-            printBuffer = new StringBuilder();
             // Mono's preview keeps a controller that a print has left on the document, and leaves
             // its own there afterwards: the preview gets a preview controller, and the document's
             // own is put back after it, as on Windows. Mono's print button (tag 0) only writes a
@@ -932,8 +925,9 @@ namespace xml {
         /// 印刷開始
         /// </summary>
         private void printDocument1_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e) {
-            // Each job reads the source text from its start, so a print from the preview window
-            // does not find the reader that the preview has used up.
+            // Each job (print, preview, or print from the preview window) reads the source text
+            // from its start, and its first page does not resume a line left over from an earlier
+            // job.
             textToPrint = new StringReader(richTextBox1.Text);
             printLineToNextPage = "";
             printBuffer = new StringBuilder();
