@@ -366,7 +366,7 @@ namespace xml {
         /// <summary>
         /// 上書き保存
         /// </summary>
-        private void menuItem6_Click(object sender, EventArgs e) {
+        private void miSave_Click(object sender, EventArgs e) {
             string path = m_XmlEdit.FileName;
             // If the document has never been saved, or the file no longer exists, this falls
             // through to Save As.
@@ -375,14 +375,14 @@ namespace xml {
                 SaveFile(path);
                 UpdateView();
             } else {
-                menuItemSave_Click(null, null);
+                miSaveAs_Click(null, null);
             }
         }
 
         /// <summary>
         /// 新規作成
         /// </summary>
-        private void menuItem7_Click(object sender, EventArgs e) {
+        private void miCreateNew_Click(object sender, EventArgs e) {
             DialogResult ret;
             if (changed) {
                 ret = MessageBox.Show("未保存の文書が残っています。破棄して新しい文書を作成しますか？",
@@ -537,7 +537,7 @@ namespace xml {
         /// <summary>
         /// ノード属性編集エリアの表示、非表示
         /// </summary>
-        private void menuView3_Click(object sender, System.EventArgs e) {
+        private void miNodeEditView_Click(object sender, System.EventArgs e) {
             if (miNodeEditView.Checked) {
                 miNodeEditView.Checked = false;
                 // あふれていたら親コントロールサイズ変更
@@ -559,7 +559,7 @@ namespace xml {
         /// <summary>
         /// ソース表示エリアの表示、非表示
         /// </summary>
-        private void menuView2_Click(object sender, System.EventArgs e) {
+        private void miSourceView_Click(object sender, System.EventArgs e) {
             if (miSourceView.Checked) {
                 miSourceView.Checked = false;
                 // あふれていたら親コントロールサイズ変更
@@ -582,7 +582,7 @@ namespace xml {
         /// <summary>
         /// ノードツリーエリアの表示、非表示
         /// </summary>
-        private void menuView1_Click(object sender, System.EventArgs e) {
+        private void miTreeView_Click(object sender, System.EventArgs e) {
             if (miTreeView.Checked) {
                 miTreeView.Checked = false;
                 splitContainer1.Panel1Collapsed = true;
@@ -599,7 +599,7 @@ namespace xml {
         /// <summary>
         /// 切り取り (cut)
         /// </summary>
-        private void menuEdit1_Click(object sender, System.EventArgs e) {
+        private void miCut_Click(object sender, System.EventArgs e) {
             if (richTextBox1.Focused) {
                 richTextBox1.Cut();
             } else if (richTextBox2.Focused) {
@@ -611,7 +611,7 @@ namespace xml {
             } else if(treeView1.Focused) {
                 // Cutting a node is done as a copy followed by a delete, so the node goes to the
                 // clipboard before it is removed.
-                menuEdit2_Click(null,null);
+                miCopy_Click(null,null);
                 buttonDelete_Click(null, null);
             }
         }
@@ -619,7 +619,7 @@ namespace xml {
         /// <summary>
         /// 削除 (delete XmlNode only)
         /// </summary>
-        private void menuEdit4_Click(object sender, System.EventArgs e) {
+        private void miDelete_Click(object sender, System.EventArgs e) {
             if (treeView1.Focused) {
                 buttonDelete_Click(null, null);
             }
@@ -628,7 +628,7 @@ namespace xml {
         /// <summary>
         /// コピー (copy)
         /// </summary>
-        private void menuEdit2_Click(object sender, System.EventArgs e) {
+        private void miCopy_Click(object sender, System.EventArgs e) {
             if (richTextBox1.Focused) {
                 richTextBox1.Copy();
             } else if (richTextBox2.Focused) {
@@ -748,7 +748,7 @@ namespace xml {
         /// <summary>
         /// 取消 (undo)
         /// </summary>
-        private void menuEdit5_Click(object sender, System.EventArgs e) {
+        private void miUndo_Click(object sender, System.EventArgs e) {
             if (richTextBox1.Focused) {
                 richTextBox1.Undo();
             } else if (richTextBox2.Focused) {
@@ -765,7 +765,7 @@ namespace xml {
         /// <summary>
         /// やり直し (redo)
         /// </summary>
-        private void menuEdit6_Click(object sender, System.EventArgs e) {
+        private void miRedo_Click(object sender, System.EventArgs e) {
             if (richTextBox1.Focused) {
                 richTextBox1.Redo();
             } else if (richTextBox2.Focused) {
@@ -816,7 +816,7 @@ namespace xml {
         /// ドキュメント宣言部の値をフォーム上の情報で更新する
         /// (XML編集メニュー)
         /// </summary>
-        private void menuEdit41_Click(object sender, System.EventArgs e) {
+        private void miUpdateDeclaration_Click(object sender, System.EventArgs e) {
             UpdateDeclaration();
         }
 
@@ -824,7 +824,7 @@ namespace xml {
         /// ソース編集欄のフォントを変更する
         /// </summary>
         
-        private void menuView11_Click(object sender, System.EventArgs e) {
+        private void miFontSourceView_Click(object sender, System.EventArgs e) {
             FontDialog fontDlg = new FontDialog();
             fontDlg.Font = richTextBox1.Font;
             if (fontDlg.ShowDialog() == DialogResult.OK) {
@@ -858,7 +858,7 @@ namespace xml {
         /// <summary>
         /// 自動でノード情報を表示する
         /// </summary>
-        private void menuOption3_Click(object sender, EventArgs e) {
+        private void miModeAutoNodeReading_Click(object sender, EventArgs e) {
             if (miModeAutoNodeReading.Checked) {
                 miModeAutoNodeReading.Checked = false;
                 tsbReadMode.Checked = false;

@@ -43,7 +43,7 @@ namespace xml {
         }
 
         // 「編集」メニュー「検索(F)」－「検索(D)」クリック
-        private void menuEdit7_Click(object sender, System.EventArgs e) {
+        private void miSearch_Click(object sender, System.EventArgs e) {
             if (searchDlg == null || searchDlg.IsDisposed) {
                 searchDlg = new SearchDialogEx(this);
                 searchDlg.Owner = this;
@@ -57,7 +57,7 @@ namespace xml {
         }
 
         // 「編集」メニュー「検索(F)」－「置換(R)」クリック
-        private void menuEdit8_Click(object sender, System.EventArgs e) {
+        private void menuEditReplace_Click(object sender, System.EventArgs e) {
             if (searchDlg == null || searchDlg.IsDisposed) {
                 searchDlg = new SearchDialogEx(this);
                 searchDlg.Owner = this;
@@ -102,7 +102,7 @@ namespace xml {
             e.Cancel = false;
         }
 
-        private void menuOption5_Click(object sender, System.EventArgs e) {
+        private void miModeAutoNodeUpdate_Click(object sender, System.EventArgs e) {
             if (miModeAutoNodeUpdate.Checked) {
                 miModeAutoNodeUpdate.Checked = false;
                 tsbAutoMode.Checked = false;
@@ -246,7 +246,7 @@ namespace xml {
             xcMgr.Check(m_XmlEdit.XmlDoc);
         }
 
-        private void menuItem53_Click(object sender, System.EventArgs e) {
+        private void miXGrep_Click(object sender, System.EventArgs e) {
             if (xgrepDlg == null) {
                 xgrepDlg = new DotNetExtender.Form.XGrepDialog();
                 xgrepDlg.Owner = this;

@@ -566,7 +566,7 @@ namespace xml
 		/// <summary>
 		/// File | Save
 		/// </summary>
-		private void menuItemSave_Click(object sender, System.EventArgs e)
+		private void miSaveAs_Click(object sender, System.EventArgs e)
 		{
 			SaveFile();
 		}
@@ -716,7 +716,7 @@ namespace xml
 		/// <summary>
 		/// List updata button clicked
 		/// </summary>
-		private void buttonChange_Click1(object sender, System.EventArgs e)
+		private void miUpdateElement_Click(object sender, System.EventArgs e)
 		{
 			UpdateSelectedElement();
 		}
@@ -907,7 +907,7 @@ namespace xml
 		/// <summary>
 		/// Updata XML text
 		/// </summary>
-		private void buttonUpdate_Click1(object sender, System.EventArgs e)
+		private void miSyncSourceToTree_Click(object sender, System.EventArgs e)
 		{
 			SyncSourceViewToTreeView();
 		}
@@ -956,7 +956,7 @@ namespace xml
 		/// <summary>
 		/// Read XML
 		/// </summary>
-		private void buttonReadXml_Click1(object sender, System.EventArgs e)
+		private void buttonReadXml_Click(object sender, System.EventArgs e)
 		{
 			this.menuItemOpen_Click(null, null);
 		}
@@ -964,15 +964,15 @@ namespace xml
 		/// <summary>
 		/// Write XML
 		/// </summary>
-		private void buttonWriteXml_Click1(object sender, System.EventArgs e)
+		private void buttonWriteXml_Click(object sender, System.EventArgs e)
 		{
-			this.menuItemSave_Click(null, null);
+			this.miSaveAs_Click(null, null);
 		}
 
 		/// <summary>
 		/// Restore source text change
 		/// </summary>
-		private void buttonRestore_Click1(object sender, System.EventArgs e)
+		private void miSyncTreeToSource_Click(object sender, System.EventArgs e)
 		{
 			UpdateTextView();
 		}
@@ -980,7 +980,7 @@ namespace xml
 		/// <summary>
 		/// Show boot logo
 		/// </summary>
-		private void menuItem3_Click(object sender, System.EventArgs e)
+		private void miVersion_Click(object sender, System.EventArgs e)
 		{
 			ShowLogo();
 		}

@@ -719,13 +719,13 @@ namespace xml
 			miNodeEditView.Checked = !conf.vwEditView;
 			richTextBox2.SpaceMarkDraw = conf.vwEditViewSpace;
 			richTextBox2.ControlDraw = conf.vwEditViewControl;
-			menuView1_Click(null,null);
-			menuView2_Click(null,null);
-			menuView3_Click(null,null);
+			miTreeView_Click(null,null);
+			miSourceView_Click(null,null);
+			miNodeEditView_Click(null,null);
 			miModeAutoNodeReading.Checked = !conf.opReadNode;
 			miModeAutoNodeUpdate.Checked = !conf.opAutoUpdate;
-			menuOption3_Click(null,null);
-			menuOption5_Click(null,null);
+			miModeAutoNodeReading_Click(null,null);
+			miModeAutoNodeUpdate_Click(null,null);
 
 			//単純に設定時はどうにもならないもの
 			richTextBox1.WordWrap = conf.vwSourceViewWordWrap;

@@ -406,7 +406,7 @@ namespace xml
 			if(conf.vwSourceView)
 			{
 				m_isTempUnvisibleSourceView = true;
-				menuView2_Click(null, null);
+				miSourceView_Click(null, null);
 			}
 		}
 
@@ -419,7 +419,7 @@ namespace xml
 		{
 			if(m_isTempUnvisibleSourceView)
 			{
-				menuView2_Click(null, null);
+				miSourceView_Click(null, null);
 				m_isTempUnvisibleSourceView = false;
 			}
 		}
@@ -516,7 +516,7 @@ namespace xml
 		#endregion
 
 		#region テーブルビュー
-		private void dataGrid2_CurrentCellChanged(object sender, System.EventArgs e)
+		private void dgTableView_CurrentCellChanged(object sender, System.EventArgs e)
 		{
 			tableViewChanged = true;
 		}

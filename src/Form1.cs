@@ -778,7 +778,7 @@ namespace xml {
 			this.miCreateNew.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
 			this.miCreateNew.Size = new System.Drawing.Size(229, 22);
 			this.miCreateNew.Text = "新規作成(&N)";
-			this.miCreateNew.Click += new System.EventHandler(this.menuItem7_Click);
+			this.miCreateNew.Click += new System.EventHandler(this.miCreateNew_Click);
 			// 
 			// miOpen
 			// 
@@ -824,7 +824,7 @@ namespace xml {
 			this.miSave.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
 			this.miSave.Size = new System.Drawing.Size(229, 22);
 			this.miSave.Text = "上書き保存(&S)";
-			this.miSave.Click += new System.EventHandler(this.menuItem6_Click);
+			this.miSave.Click += new System.EventHandler(this.miSave_Click);
 			// 
 			// miSaveAs
 			// 
@@ -832,7 +832,7 @@ namespace xml {
 			this.miSaveAs.Name = "miSaveAs";
 			this.miSaveAs.Size = new System.Drawing.Size(229, 22);
 			this.miSaveAs.Text = "名前を付けて保存(&A)";
-			this.miSaveAs.Click += new System.EventHandler(this.menuItemSave_Click);
+			this.miSaveAs.Click += new System.EventHandler(this.miSaveAs_Click);
 			// 
 			// miSaveSourceView
 			// 
@@ -943,7 +943,7 @@ namespace xml {
 			this.miUndo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
 			this.miUndo.Size = new System.Drawing.Size(272, 22);
 			this.miUndo.Text = "元に戻す(&U)";
-			this.miUndo.Click += new System.EventHandler(this.menuEdit5_Click);
+			this.miUndo.Click += new System.EventHandler(this.miUndo_Click);
 			// 
 			// miRedo
 			// 
@@ -953,7 +953,7 @@ namespace xml {
 			this.miRedo.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
 			this.miRedo.Size = new System.Drawing.Size(272, 22);
 			this.miRedo.Text = "やり直し(&R)";
-			this.miRedo.Click += new System.EventHandler(this.menuEdit6_Click);
+			this.miRedo.Click += new System.EventHandler(this.miRedo_Click);
 			// 
 			// menuItem14
 			// 
@@ -969,7 +969,7 @@ namespace xml {
 			this.miCut.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X)));
 			this.miCut.Size = new System.Drawing.Size(272, 22);
 			this.miCut.Text = "切り取り(&T)";
-			this.miCut.Click += new System.EventHandler(this.menuEdit1_Click);
+			this.miCut.Click += new System.EventHandler(this.miCut_Click);
 			// 
 			// miCopy
 			// 
@@ -979,7 +979,7 @@ namespace xml {
 			this.miCopy.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
 			this.miCopy.Size = new System.Drawing.Size(272, 22);
 			this.miCopy.Text = "コピー(&C)";
-			this.miCopy.Click += new System.EventHandler(this.menuEdit2_Click);
+			this.miCopy.Click += new System.EventHandler(this.miCopy_Click);
 			// 
 			// miPasteNext
 			// 
@@ -1026,7 +1026,7 @@ namespace xml {
 			this.miDelete.Name = "miDelete";
 			this.miDelete.Size = new System.Drawing.Size(272, 22);
 			this.miDelete.Text = "削除(&D)";
-			this.miDelete.Click += new System.EventHandler(this.menuEdit4_Click);
+			this.miDelete.Click += new System.EventHandler(this.miDelete_Click);
 			// 
 			// menuItem24
 			// 
@@ -1042,7 +1042,7 @@ namespace xml {
 			this.miUpdateElement.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.E)));
 			this.miUpdateElement.Size = new System.Drawing.Size(272, 22);
 			this.miUpdateElement.Text = "要素更新(&E)";
-			this.miUpdateElement.Click += new System.EventHandler(this.buttonChange_Click1);
+			this.miUpdateElement.Click += new System.EventHandler(this.miUpdateElement_Click);
 			// 
 			// miUpdateDeclaration
 			// 
@@ -1051,7 +1051,7 @@ namespace xml {
 			this.miUpdateDeclaration.Name = "miUpdateDeclaration";
 			this.miUpdateDeclaration.Size = new System.Drawing.Size(272, 22);
 			this.miUpdateDeclaration.Text = "XML宣言更新(&D)";
-			this.miUpdateDeclaration.Click += new System.EventHandler(this.menuEdit41_Click);
+			this.miUpdateDeclaration.Click += new System.EventHandler(this.miUpdateDeclaration_Click);
 			// 
 			// menuItem32
 			// 
@@ -1291,7 +1291,7 @@ namespace xml {
 			this.miSyncTreeToSource.Name = "miSyncTreeToSource";
 			this.miSyncTreeToSource.Size = new System.Drawing.Size(201, 22);
 			this.miSyncTreeToSource.Text = "ツリー ⇒ ソース同期(&M)";
-			this.miSyncTreeToSource.Click += new System.EventHandler(this.buttonRestore_Click1);
+			this.miSyncTreeToSource.Click += new System.EventHandler(this.miSyncTreeToSource_Click);
 			// 
 			// miSyncSourceToTree
 			// 
@@ -1301,7 +1301,7 @@ namespace xml {
 			this.miSyncSourceToTree.ShortcutKeys = System.Windows.Forms.Keys.F5;
 			this.miSyncSourceToTree.Size = new System.Drawing.Size(201, 22);
 			this.miSyncSourceToTree.Text = "ソース ⇒ ツリー同期(&S)";
-			this.miSyncSourceToTree.Click += new System.EventHandler(this.buttonUpdate_Click1);
+			this.miSyncSourceToTree.Click += new System.EventHandler(this.miSyncSourceToTree_Click);
 			// 
 			// menuItem31
 			// 
@@ -1400,7 +1400,7 @@ namespace xml {
 			this.miSearch.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
 			this.miSearch.Size = new System.Drawing.Size(272, 22);
 			this.miSearch.Text = "検索／置換(&F)";
-			this.miSearch.Click += new System.EventHandler(this.menuEdit7_Click);
+			this.miSearch.Click += new System.EventHandler(this.miSearch_Click);
 			// 
 			// menuItem9
 			// 
@@ -1432,7 +1432,7 @@ namespace xml {
 			this.miTreeView.Name = "miTreeView";
 			this.miTreeView.Size = new System.Drawing.Size(222, 22);
 			this.miTreeView.Text = "ツリービュー(&M)";
-			this.miTreeView.Click += new System.EventHandler(this.menuView1_Click);
+			this.miTreeView.Click += new System.EventHandler(this.miTreeView_Click);
 			// 
 			// miSourceView
 			// 
@@ -1442,7 +1442,7 @@ namespace xml {
 			this.miSourceView.Name = "miSourceView";
 			this.miSourceView.Size = new System.Drawing.Size(222, 22);
 			this.miSourceView.Text = "ソースビュー(&S)";
-			this.miSourceView.Click += new System.EventHandler(this.menuView2_Click);
+			this.miSourceView.Click += new System.EventHandler(this.miSourceView_Click);
 			// 
 			// miNodeEditView
 			// 
@@ -1452,7 +1452,7 @@ namespace xml {
 			this.miNodeEditView.Name = "miNodeEditView";
 			this.miNodeEditView.Size = new System.Drawing.Size(222, 22);
 			this.miNodeEditView.Text = "ノード編集ビュー(&N)";
-			this.miNodeEditView.Click += new System.EventHandler(this.menuView3_Click);
+			this.miNodeEditView.Click += new System.EventHandler(this.miNodeEditView_Click);
 			// 
 			// menuItem47
 			// 
@@ -1513,7 +1513,7 @@ namespace xml {
 			this.miFontSourceView.Name = "miFontSourceView";
 			this.miFontSourceView.Size = new System.Drawing.Size(222, 22);
 			this.miFontSourceView.Text = "ソースビューのフォント(&F)";
-			this.miFontSourceView.Click += new System.EventHandler(this.menuView11_Click);
+			this.miFontSourceView.Click += new System.EventHandler(this.miFontSourceView_Click);
 			// 
 			// miBackGroundColor
 			// 
@@ -1661,7 +1661,7 @@ namespace xml {
 			this.miModeAutoNodeReading.Name = "miModeAutoNodeReading";
 			this.miModeAutoNodeReading.Size = new System.Drawing.Size(186, 22);
 			this.miModeAutoNodeReading.Text = "ノード読取モード(&R)";
-			this.miModeAutoNodeReading.Click += new System.EventHandler(this.menuOption3_Click);
+			this.miModeAutoNodeReading.Click += new System.EventHandler(this.miModeAutoNodeReading_Click);
 			// 
 			// miModeAutoNodeUpdate
 			// 
@@ -1669,7 +1669,7 @@ namespace xml {
 			this.miModeAutoNodeUpdate.Name = "miModeAutoNodeUpdate";
 			this.miModeAutoNodeUpdate.Size = new System.Drawing.Size(186, 22);
 			this.miModeAutoNodeUpdate.Text = "要素自動更新モード(&A)";
-			this.miModeAutoNodeUpdate.Click += new System.EventHandler(this.menuOption5_Click);
+			this.miModeAutoNodeUpdate.Click += new System.EventHandler(this.miModeAutoNodeUpdate_Click);
 			// 
 			// menuItem39
 			// 
@@ -1757,7 +1757,7 @@ namespace xml {
 			this.miXGrep.Name = "miXGrep";
 			this.miXGrep.Size = new System.Drawing.Size(216, 22);
 			this.miXGrep.Text = "XGrep(&X)";
-			this.miXGrep.Click += new System.EventHandler(this.menuItem53_Click);
+			this.miXGrep.Click += new System.EventHandler(this.miXGrep_Click);
 			// 
 			// menuItem2
 			// 
@@ -1792,7 +1792,7 @@ namespace xml {
 			this.miVersion.Name = "miVersion";
 			this.miVersion.Size = new System.Drawing.Size(155, 22);
 			this.miVersion.Text = "バージョン情報(&V)";
-			this.miVersion.Click += new System.EventHandler(this.menuItem3_Click);
+			this.miVersion.Click += new System.EventHandler(this.miVersion_Click);
 			// 
 			// label1
 			// 
@@ -1834,7 +1834,7 @@ namespace xml {
 			this.menuItem12.Name = "menuItem12";
 			this.menuItem12.Size = new System.Drawing.Size(204, 22);
 			this.menuItem12.Text = "切り取り(&T)";
-			this.menuItem12.Click += new System.EventHandler(this.menuEdit1_Click);
+			this.menuItem12.Click += new System.EventHandler(this.miCut_Click);
 			// 
 			// conMenu1Item11
 			// 
@@ -1843,7 +1843,7 @@ namespace xml {
 			this.conMenu1Item11.Name = "conMenu1Item11";
 			this.conMenu1Item11.Size = new System.Drawing.Size(204, 22);
 			this.conMenu1Item11.Text = "コピー(&C)";
-			this.conMenu1Item11.Click += new System.EventHandler(this.menuEdit2_Click);
+			this.conMenu1Item11.Click += new System.EventHandler(this.miCopy_Click);
 			// 
 			// toolStripMenuItem12
 			// 
@@ -1885,7 +1885,7 @@ namespace xml {
 			this.conMenu1Item13.Name = "conMenu1Item13";
 			this.conMenu1Item13.Size = new System.Drawing.Size(204, 22);
 			this.conMenu1Item13.Text = "削除(&D)";
-			this.conMenu1Item13.Click += new System.EventHandler(this.menuEdit4_Click);
+			this.conMenu1Item13.Click += new System.EventHandler(this.miDelete_Click);
 			// 
 			// menuItem54
 			// 
@@ -2112,7 +2112,7 @@ namespace xml {
 			this.conMenu1Item31.Name = "conMenu1Item31";
 			this.conMenu1Item31.Size = new System.Drawing.Size(204, 22);
 			this.conMenu1Item31.Text = "ソースビューへ同期(&S)";
-			this.conMenu1Item31.Click += new System.EventHandler(this.buttonRestore_Click1);
+			this.conMenu1Item31.Click += new System.EventHandler(this.miSyncTreeToSource_Click);
 			// 
 			// menuItem85
 			// 
@@ -2180,7 +2180,7 @@ namespace xml {
 			this.tsbNew.Name = "tsbNew";
 			this.tsbNew.Size = new System.Drawing.Size(23, 22);
 			this.tsbNew.ToolTipText = "新規作成";
-			this.tsbNew.Click += new System.EventHandler(this.menuItem7_Click);
+			this.tsbNew.Click += new System.EventHandler(this.miCreateNew_Click);
 			// 
 			// tsbOpen
 			// 
@@ -2196,7 +2196,7 @@ namespace xml {
 			this.tsbSave.Name = "tsbSave";
 			this.tsbSave.Size = new System.Drawing.Size(23, 22);
 			this.tsbSave.ToolTipText = "上書き保存";
-			this.tsbSave.Click += new System.EventHandler(this.menuItem6_Click);
+			this.tsbSave.Click += new System.EventHandler(this.miSave_Click);
 			// 
 			// toolBarButton4
 			// 
@@ -2209,7 +2209,7 @@ namespace xml {
 			this.tbbCut.Name = "tbbCut";
 			this.tbbCut.Size = new System.Drawing.Size(23, 22);
 			this.tbbCut.ToolTipText = "切り取り";
-			this.tbbCut.Click += new System.EventHandler(this.menuEdit1_Click);
+			this.tbbCut.Click += new System.EventHandler(this.miCut_Click);
 			// 
 			// tsbCopy
 			// 
@@ -2217,7 +2217,7 @@ namespace xml {
 			this.tsbCopy.Name = "tsbCopy";
 			this.tsbCopy.Size = new System.Drawing.Size(23, 22);
 			this.tsbCopy.ToolTipText = "コピー";
-			this.tsbCopy.Click += new System.EventHandler(this.menuEdit2_Click);
+			this.tsbCopy.Click += new System.EventHandler(this.miCopy_Click);
 			// 
 			// tsbPaste
 			// 
@@ -2247,7 +2247,7 @@ namespace xml {
 			this.tsbUndo.Name = "tsbUndo";
 			this.tsbUndo.Size = new System.Drawing.Size(32, 22);
 			this.tsbUndo.ToolTipText = "元に戻す";
-			this.tsbUndo.ButtonClick += new System.EventHandler(this.menuEdit5_Click);
+			this.tsbUndo.ButtonClick += new System.EventHandler(this.miUndo_Click);
 			this.tsbUndo.DropDownOpening += new System.EventHandler(this.tsbUndo_DropDownOpening);
 			// 
 			// contextMenuUndo
@@ -2336,7 +2336,7 @@ namespace xml {
 			this.tsbRedo.Name = "tsbRedo";
 			this.tsbRedo.Size = new System.Drawing.Size(32, 22);
 			this.tsbRedo.ToolTipText = "やり直し";
-			this.tsbRedo.ButtonClick += new System.EventHandler(this.menuEdit6_Click);
+			this.tsbRedo.ButtonClick += new System.EventHandler(this.miRedo_Click);
 			this.tsbRedo.DropDownOpening += new System.EventHandler(this.tsbRedo_DropDownOpening);
 			// 
 			// contextMenuRedo
@@ -2466,7 +2466,7 @@ namespace xml {
 			this.tsbUpdateElement.Name = "tsbUpdateElement";
 			this.tsbUpdateElement.Size = new System.Drawing.Size(23, 22);
 			this.tsbUpdateElement.ToolTipText = "XML要素を更新";
-			this.tsbUpdateElement.Click += new System.EventHandler(this.buttonChange_Click1);
+			this.tsbUpdateElement.Click += new System.EventHandler(this.miUpdateElement_Click);
 			// 
 			// toolBarButton18
 			// 
@@ -2479,7 +2479,7 @@ namespace xml {
 			this.tsbSyncSourceToTree.Name = "tsbSyncSourceToTree";
 			this.tsbSyncSourceToTree.Size = new System.Drawing.Size(23, 22);
 			this.tsbSyncSourceToTree.ToolTipText = "ソースビューの内容をツリービューへ同期";
-			this.tsbSyncSourceToTree.Click += new System.EventHandler(this.buttonUpdate_Click1);
+			this.tsbSyncSourceToTree.Click += new System.EventHandler(this.miSyncSourceToTree_Click);
 			// 
 			// tsbSyncTreeToSource
 			// 
@@ -2487,7 +2487,7 @@ namespace xml {
 			this.tsbSyncTreeToSource.Name = "tsbSyncTreeToSource";
 			this.tsbSyncTreeToSource.Size = new System.Drawing.Size(23, 22);
 			this.tsbSyncTreeToSource.ToolTipText = "ツリービューの内容をソースビューへ同期";
-			this.tsbSyncTreeToSource.Click += new System.EventHandler(this.buttonRestore_Click1);
+			this.tsbSyncTreeToSource.Click += new System.EventHandler(this.miSyncTreeToSource_Click);
 			// 
 			// toolBarButton25
 			// 
@@ -2500,7 +2500,7 @@ namespace xml {
 			this.tsbSearch.Name = "tsbSearch";
 			this.tsbSearch.Size = new System.Drawing.Size(23, 22);
 			this.tsbSearch.ToolTipText = "検索";
-			this.tsbSearch.Click += new System.EventHandler(this.menuEdit7_Click);
+			this.tsbSearch.Click += new System.EventHandler(this.miSearch_Click);
 			// 
 			// toolBarButton28
 			// 
@@ -2693,7 +2693,7 @@ namespace xml {
 			this.menuItem20.Name = "menuItem20";
 			this.menuItem20.Size = new System.Drawing.Size(182, 22);
 			this.menuItem20.Text = "切り取り(&P)";
-			this.menuItem20.Click += new System.EventHandler(this.menuEdit1_Click);
+			this.menuItem20.Click += new System.EventHandler(this.miCut_Click);
 			// 
 			// menuItem11
 			// 
@@ -2702,7 +2702,7 @@ namespace xml {
 			this.menuItem11.Name = "menuItem11";
 			this.menuItem11.Size = new System.Drawing.Size(182, 22);
 			this.menuItem11.Text = "コピー(&C)";
-			this.menuItem11.Click += new System.EventHandler(this.menuEdit2_Click);
+			this.menuItem11.Click += new System.EventHandler(this.miCopy_Click);
 			// 
 			// menuItem46
 			// 
@@ -2726,7 +2726,7 @@ namespace xml {
 			this.menuItem21.Name = "menuItem21";
 			this.menuItem21.Size = new System.Drawing.Size(182, 22);
 			this.menuItem21.Text = "元に戻す(&R)";
-			this.menuItem21.Click += new System.EventHandler(this.menuEdit5_Click);
+			this.menuItem21.Click += new System.EventHandler(this.miUndo_Click);
 			// 
 			// menuItem22
 			// 
@@ -2735,7 +2735,7 @@ namespace xml {
 			this.menuItem22.Name = "menuItem22";
 			this.menuItem22.Size = new System.Drawing.Size(182, 22);
 			this.menuItem22.Text = "やり直し(&U)";
-			this.menuItem22.Click += new System.EventHandler(this.menuEdit6_Click);
+			this.menuItem22.Click += new System.EventHandler(this.miRedo_Click);
 			// 
 			// menuItem23
 			// 
@@ -2915,7 +2915,7 @@ namespace xml {
 			this.menuItem17.Name = "menuItem17";
 			this.menuItem17.Size = new System.Drawing.Size(182, 22);
 			this.menuItem17.Text = "XML宣言更新(&L)";
-			this.menuItem17.Click += new System.EventHandler(this.menuEdit41_Click);
+			this.menuItem17.Click += new System.EventHandler(this.miUpdateDeclaration_Click);
 			// 
 			// menuItem16
 			// 
@@ -2924,7 +2924,7 @@ namespace xml {
 			this.menuItem16.Name = "menuItem16";
 			this.menuItem16.Size = new System.Drawing.Size(182, 22);
 			this.menuItem16.Text = "要素更新(&E)";
-			this.menuItem16.Click += new System.EventHandler(this.buttonChange_Click1);
+			this.menuItem16.Click += new System.EventHandler(this.miUpdateElement_Click);
 			// 
 			// menuItem30
 			// 
@@ -3019,7 +3019,7 @@ namespace xml {
 			this.menuItem34.Name = "menuItem34";
 			this.menuItem34.Size = new System.Drawing.Size(171, 22);
 			this.menuItem34.Text = "切り取り(&P)";
-			this.menuItem34.Click += new System.EventHandler(this.menuEdit1_Click);
+			this.menuItem34.Click += new System.EventHandler(this.miCut_Click);
 			// 
 			// menuItem37
 			// 
@@ -3028,7 +3028,7 @@ namespace xml {
 			this.menuItem37.Name = "menuItem37";
 			this.menuItem37.Size = new System.Drawing.Size(171, 22);
 			this.menuItem37.Text = "コピー(&C)";
-			this.menuItem37.Click += new System.EventHandler(this.menuEdit2_Click);
+			this.menuItem37.Click += new System.EventHandler(this.miCopy_Click);
 			// 
 			// menuItem38
 			// 
@@ -3052,7 +3052,7 @@ namespace xml {
 			this.menuItem41.Name = "menuItem41";
 			this.menuItem41.Size = new System.Drawing.Size(171, 22);
 			this.menuItem41.Text = "元に戻す(&R)";
-			this.menuItem41.Click += new System.EventHandler(this.menuEdit5_Click);
+			this.menuItem41.Click += new System.EventHandler(this.miUndo_Click);
 			// 
 			// menuItem42
 			// 
@@ -3061,7 +3061,7 @@ namespace xml {
 			this.menuItem42.Name = "menuItem42";
 			this.menuItem42.Size = new System.Drawing.Size(171, 22);
 			this.menuItem42.Text = "やり直し(&U)";
-			this.menuItem42.Click += new System.EventHandler(this.menuEdit6_Click);
+			this.menuItem42.Click += new System.EventHandler(this.miRedo_Click);
 			// 
 			// menuItem43
 			// 
@@ -3076,7 +3076,7 @@ namespace xml {
 			this.menuItem44.Name = "menuItem44";
 			this.menuItem44.Size = new System.Drawing.Size(171, 22);
 			this.menuItem44.Text = "ツリービューへ同期(&S)";
-			this.menuItem44.Click += new System.EventHandler(this.buttonUpdate_Click1);
+			this.menuItem44.Click += new System.EventHandler(this.miSyncSourceToTree_Click);
 			// 
 			// menuItem13
 			// 
@@ -3447,7 +3447,7 @@ namespace xml {
 			this.dgTableView.TabIndex = 0;
 			this.dgTableView.Enter += new System.EventHandler(this.dgTableView_Enter);
 			this.dgTableView.Leave += new System.EventHandler(this.dgTableView_Leave);
-			this.dgTableView.CurrentCellChanged += new System.EventHandler(this.dataGrid2_CurrentCellChanged);
+			this.dgTableView.CurrentCellChanged += new System.EventHandler(this.dgTableView_CurrentCellChanged);
 			// 
 			// panel4
 			// 
