@@ -107,7 +107,7 @@ namespace xml
 
 			// numericIndent allows 0..99 (designer Maximum 99, default Minimum 0). A config value
 			// outside that range makes the Value setter throw.
-			this.numericIndent.Value			= (decimal)config.numIndent;
+			this.numericIndent.Value			= config.numIndent;
 
 			this.ckSendTo.Checked			= config.sendTo;
             this.CBVTExpandTree.Checked = config.vwExpandTreeAtLoad;
@@ -884,12 +884,12 @@ namespace xml
 				// data under them survives. Keys holding nothing else are deleted outright.
 				for(int i=0; i<checkedListBox1.Items.Count; i++){
 					string key = (string)checkedListBox1.Items[i];
-					hk = Registry.ClassesRoot.OpenSubKey((string)checkedListBox1.Items[i],true);
+					hk = Registry.ClassesRoot.OpenSubKey(key,true);
 					if(hk !=null){
 						if(hk.SubKeyCount>0 || hk.ValueCount>(hk.GetValue("")==null ? 0 : 1)){
 							hk.SetValue("","");
 						}else{
-							Registry.ClassesRoot.DeleteSubKey((string)checkedListBox1.Items[i]);
+							Registry.ClassesRoot.DeleteSubKey(key);
 						}
 						hk.Close();
 					}

@@ -1490,8 +1490,7 @@ namespace xml
 		{
 			try
 			{
-                string str1 = DotNetExtender.Xml.XmlUtility.ConvertXmlNodeToString(this.recorder.XmlDoc, true, this.m_indent, this.LineSeparator.LineSeparator, this.m_handleTagAsText, this.m_resolveEntity, true, this.m_singleQuatation, this.escapedWindows31J);
-                return str1;
+                return DotNetExtender.Xml.XmlUtility.ConvertXmlNodeToString(this.recorder.XmlDoc, true, this.m_indent, this.LineSeparator.LineSeparator, this.m_handleTagAsText, this.m_resolveEntity, true, this.m_singleQuatation, this.escapedWindows31J);
 			}
 			catch (System.ArgumentException ae)
 			{
@@ -2405,8 +2404,7 @@ namespace xml
 				{
 					string sCopy = iData.GetData(System.Windows.Forms.DataFormats.UnicodeText).ToString();
 
-					System.Xml.XmlNode node = this.recorder.CreateXmlNode(sCopy);
-					return node;
+					return this.recorder.CreateXmlNode(sCopy);
 				}
 				catch (System.Xml.XmlException)
 				{
@@ -2738,8 +2736,7 @@ namespace xml
 		{
 			try
 			{
-				string strHTML = this.recorder.TransformXslt(xsltPath);
-				return strHTML;
+				return this.recorder.TransformXslt(xsltPath);
 			}
 			catch (System.Xml.Xsl.XsltException xslte)
 			{
