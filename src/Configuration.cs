@@ -11,8 +11,8 @@ namespace xml {
 	[Serializable()] public class Configuration
 	{
 		/// <summary>
-		/// Bump together with the literal in Load and the initial value of version, since Load
-		/// compares against the literal 4, not this constant.
+		/// Load accepts only a stored version equal to this constant, which is also the initial
+		/// value of version.
 		/// </summary>
 		private const int ThisVersion = 4; //  新しくプロパティを追加した際にひとつ足してください
 
@@ -23,10 +23,9 @@ namespace xml {
 		public  static string     configFileName = "config.xml";	// 設定情報のXMLファイル名
 
 		/// <summary>
-		/// Field initializer gives 4, so a file written by this class carries 4 and passes the
-		/// check in Load.
+		/// A file written by this class carries ThisVersion and passes the check in Load.
 		/// </summary>
-		public int version = 4;
+		public int version = ThisVersion;
 
 		public FormWindowState vwWindowState;					// 前回終了時のフォームの表示状態（通常、最小化、最大化）
 		public int             vwAttributeDataGridHeight;		// 属性欄の高さ
@@ -266,10 +265,10 @@ namespace xml {
 			// so a null result would throw.
 			Configuration c = (Configuration)cm.LoadXml();
 
-			// Only a stored version of exactly 4 is accepted; any other value, including one
+			// Only a stored version equal to ThisVersion is accepted; any other value, including one
 			// higher than this build knows, discards every saved setting and starts from field
 			// defaults.
-			if (c.version == 4 ) {
+			if (c.version == ThisVersion ) {
 				// バージョンが期待値だったので、読み込んだ設定を使う
 
 				return c;
