@@ -133,7 +133,7 @@ namespace xml
 			this.btSearchNext.Size = new System.Drawing.Size(88, 23);
 			this.btSearchNext.TabIndex = 30;
 			this.btSearchNext.Text = "次を検索(&F)";
-			this.btSearchNext.Click += new System.EventHandler(this.button1_Click);
+			this.btSearchNext.Click += new System.EventHandler(this.btSearchNext_Click);
 			// 
 			// btClose
 			// 
@@ -144,7 +144,7 @@ namespace xml
 			this.btClose.Size = new System.Drawing.Size(88, 23);
 			this.btClose.TabIndex = 31;
 			this.btClose.Text = "閉じる";
-			this.btClose.Click += new System.EventHandler(this.button2_Click);
+			this.btClose.Click += new System.EventHandler(this.btClose_Click);
 			// 
 			// btReplace
 			// 
@@ -155,7 +155,7 @@ namespace xml
 			this.btReplace.Size = new System.Drawing.Size(88, 23);
 			this.btReplace.TabIndex = 32;
 			this.btReplace.Text = "置換(&R)";
-			this.btReplace.Click += new System.EventHandler(this.button3_Click);
+			this.btReplace.Click += new System.EventHandler(this.btReplace_Click);
 			// 
 			// label1
 			// 
@@ -283,7 +283,7 @@ namespace xml
 			this.btReplaceAll.TabIndex = 33;
 			this.btReplaceAll.Text = "すべて置換(&A)";
 			this.btReplaceAll.Visible = false;
-			this.btReplaceAll.Click += new System.EventHandler(this.button4_Click);
+			this.btReplaceAll.Click += new System.EventHandler(this.btReplaceAll_Click);
 			// 
 			// cbKey
 			// 
@@ -377,7 +377,7 @@ namespace xml
 			this.SetControlCondition();
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void btClose_Click(object sender, System.EventArgs e)
 		{
 			this.Owner.Focus();
 			this.Close();
@@ -430,7 +430,7 @@ namespace xml
 			return ret;
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btSearchNext_Click(object sender, System.EventArgs e)
 		{
 			// error, if keyword is empty.
 			if (this.cbKey.Text.Length < 1) {
@@ -440,7 +440,7 @@ namespace xml
 			this.Search(true);
 		}
 
-		private void button3_Click(object sender, System.EventArgs e)
+		private void btReplace_Click(object sender, System.EventArgs e)
 		{
 			// visible change.
 			if (!this.btReplaceAll.Visible) {
@@ -468,7 +468,7 @@ namespace xml
 			this.Search(true);
 		}
 
-		private void button4_Click(object sender, System.EventArgs e)
+		private void btReplaceAll_Click(object sender, System.EventArgs e)
 		{
 			// error, if keyword is empty.
 			if (this.cbKey.Text.Length < 1) {

@@ -210,7 +210,7 @@ namespace xml
 	    this.btSearchNext.Size = new System.Drawing.Size(88, 23);
 	    this.btSearchNext.TabIndex = 100;
 	    this.btSearchNext.Text = "検索(&F)";
-	    this.btSearchNext.Click += new System.EventHandler(this.button1_Click);
+	    this.btSearchNext.Click += new System.EventHandler(this.btSearchNext_Click);
 	    // 
 	    // btClose
 	    // 
@@ -222,7 +222,7 @@ namespace xml
 	    this.btClose.Size = new System.Drawing.Size(88, 23);
 	    this.btClose.TabIndex = 300;
 	    this.btClose.Text = "閉じる";
-	    this.btClose.Click += new System.EventHandler(this.button2_Click);
+	    this.btClose.Click += new System.EventHandler(this.btClose_Click);
 	    // 
 	    // label1
 	    // 
@@ -751,7 +751,7 @@ namespace xml
 	    this.btReplaceAll.TabIndex = 231;
 	    this.btReplaceAll.Text = "ﾁｪｯｸを置換(&P)";
 	    this.toolTip1.SetToolTip(this.btReplaceAll, "リストでチェックされたノードを全て置換します。");
-	    this.btReplaceAll.Click += new System.EventHandler(this.button4_Click);
+	    this.btReplaceAll.Click += new System.EventHandler(this.btReplaceAll_Click);
 	    // 
 	    // SearchDialogEx
 	    // 
@@ -837,7 +837,7 @@ namespace xml
 	}
 
 	// 閉じるボタン
-	private void button2_Click(object sender, System.EventArgs e) {
+	private void btClose_Click(object sender, System.EventArgs e) {
 	    Owner.Focus();
 	    Close();
         }
@@ -1168,7 +1168,7 @@ namespace xml
 	}
 
 	// 次へボタン(一括マッチ)
-	private void button1_Click(object sender, System.EventArgs e) {
+	private void btSearchNext_Click(object sender, System.EventArgs e) {
 	    DoSearch(null);
 	}
 
@@ -1191,7 +1191,7 @@ namespace xml
 	}
 
 	// 一括置換
-	private void button4_Click(object sender, System.EventArgs e) {
+	private void btReplaceAll_Click(object sender, System.EventArgs e) {
 	    int count = listView1.CheckedItems.Count;
 	    if ( count < 1 ) {
 		MessageBox.Show("置換対象のノードが選択されていません。", "XmlEditor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1333,7 +1333,7 @@ namespace xml
 
 	// 再検索
 	private void btReSearch_Click(object sender, System.EventArgs e) {
-	    button1_Click(null, null);
+	    btSearchNext_Click(null, null);
 	}
 
 	// 全てチェック

@@ -154,7 +154,7 @@ namespace xml
             this.btClose.Size = new System.Drawing.Size(88, 23);
             this.btClose.TabIndex = 31;
             this.btClose.Text = "閉じる";
-            this.btClose.Click += new System.EventHandler(this.button2_Click);
+            this.btClose.Click += new System.EventHandler(this.btClose_Click);
             // 
             // btReplaceAll
             // 
@@ -165,7 +165,7 @@ namespace xml
             this.btReplaceAll.TabIndex = 33;
             this.btReplaceAll.Text = "すべて置換(&A)";
             this.btReplaceAll.Visible = false;
-            this.btReplaceAll.Click += new System.EventHandler(this.button4_Click);
+            this.btReplaceAll.Click += new System.EventHandler(this.btReplaceAll_Click);
             // 
             // btReplace
             // 
@@ -176,7 +176,7 @@ namespace xml
             this.btReplace.Size = new System.Drawing.Size(88, 23);
             this.btReplace.TabIndex = 32;
             this.btReplace.Text = "置換(&R)";
-            this.btReplace.Click += new System.EventHandler(this.button3_Click);
+            this.btReplace.Click += new System.EventHandler(this.btReplace_Click);
             // 
             // btSearchNext
             // 
@@ -186,7 +186,7 @@ namespace xml
             this.btSearchNext.Size = new System.Drawing.Size(88, 23);
             this.btSearchNext.TabIndex = 30;
             this.btSearchNext.Text = "次を検索(&F)";
-            this.btSearchNext.Click += new System.EventHandler(this.button1_Click);
+            this.btSearchNext.Click += new System.EventHandler(this.btSearchNext_Click);
             // 
             // ckSearchPrevious
             // 
@@ -234,7 +234,7 @@ namespace xml
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "ソースビュー検索";
             this.Shown += new System.EventHandler(this.SearchTextDialog_Shown);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.SearchDialog_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.SearchTextDialog_Closing);
             this.ResumeLayout(false);
 
         }
@@ -269,7 +269,7 @@ namespace xml
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button2_Click(object sender, System.EventArgs e)
+        private void btClose_Click(object sender, System.EventArgs e)
         {
             // Focus goes back to the owner before closing, so the editor, not another window, is
             // active afterwards.
@@ -344,7 +344,7 @@ namespace xml
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button1_Click(object sender, System.EventArgs e)
+        private void btSearchNext_Click(object sender, System.EventArgs e)
         {
             //æ¤ç´¢é¨åãç¨æ
             int ret = Search();
@@ -361,7 +361,7 @@ namespace xml
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button3_Click(object sender, System.EventArgs e)
+        private void btReplace_Click(object sender, System.EventArgs e)
         {
             // The first press in search-only mode just reveals the replace controls and replaces
             // nothing.
@@ -405,7 +405,7 @@ namespace xml
             }
         }
 
-        private void button4_Click(object sender, System.EventArgs e)
+        private void btReplaceAll_Click(object sender, System.EventArgs e)
         {
             // The checkbox chooses between replacing inside the selection only and replacing in
             // the whole source text.
@@ -501,7 +501,7 @@ namespace xml
         /// <param name="sender"></param>
         /// <param name="e"></param>
         /// </summary>
-        private void SearchDialog_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void SearchTextDialog_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             //è¨­å®ãæ¸ãåºç
             Configuration config= Configuration.Instance();
