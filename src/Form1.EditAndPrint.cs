@@ -648,9 +648,9 @@ namespace xml {
         /// <returns>true: テキストボックス上で処理した, false: 他のコントロール上だった</returns>
         private bool PasteAnotherControl() {
             if (richTextBox1.Focused) {
-                richTextBox1.Paste();
+                richTextBox1.Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
             } else if (richTextBox2.Focused) {
-                richTextBox2.Paste();
+                richTextBox2.Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
                 // These flags mark the node panel as edited. Pastes into those boxes are then
                 // committed like typed edits.
                 textChanged = true;

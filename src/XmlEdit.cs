@@ -146,13 +146,15 @@ namespace xml
 				System.Xml.XmlDeclaration xmlDec = xmlDoc.CreateXmlDeclaration(sVersion, objCharSet.Name, sStandAlone);
 				//ドキュメントへのXML宣言の挿入
 				xmlDoc.AppendChild(xmlDec);
-				this.recorder = new DotNetExtender.Xml.XmlEditRecorder(ref xmlDoc, this.CheckSchema);
+				DotNetExtender.Xml.XmlEditRecorder newRecorder = new DotNetExtender.Xml.XmlEditRecorder(ref xmlDoc, this.CheckSchema);
 				//doc, nsmgr を登録
 
 				//ルートノードの作成
-				System.Xml.XmlElement root = this.recorder.CreateElement(prefix, rootTagName, uri);
+				System.Xml.XmlElement root = newRecorder.CreateElement(prefix, rootTagName, uri);
 				//ドキュメントへの挿入
 				xmlDoc.AppendChild(root);
+				//ルート名が受け付けられてから、編集中のドキュメントを置き換える
+				this.recorder = newRecorder;
 
 				if (objCharSet.CodePage >= 0)
 				{
@@ -3168,7 +3170,7 @@ namespace xml
 		{
 			get
 			{
-				if (this.FileName == string.Empty)
+				if (this.FileName == string.Empty || System.IO.Path.GetDirectoryName(this.FileName) == string.Empty)
 				{
 					return null;
 				}

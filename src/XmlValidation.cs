@@ -67,29 +67,30 @@ namespace xml
 					}
 				}
 			}
-			settings.ValidationEventHandler += delegate(object sender, ValidationEventArgs e) {
-				if (e.Severity == XmlSeverityType.Error) {
-					Add(e.Message, e.Exception.LineNumber, e.Exception.LinePosition, e.Exception);
-				}
-			};
 			XmlParserContext context = new XmlParserContext(nsmgr.NameTable, nsmgr, null, XmlSpace.None);
 			context.BaseURI = baseUri == null ? "" : new Uri(Path.GetFullPath(baseUri.Replace('\\', Path.DirectorySeparatorChar))).AbsoluteUri;
+			settings.ValidationEventHandler += delegate(object sender, ValidationEventArgs e) {
+				if (e.Severity == XmlSeverityType.Error) {
+					Add(e.Message, e.Exception.LineNumber, e.Exception.LinePosition, e.Exception, e.Exception.SourceUri == context.BaseURI);
+				}
+			};
 			try {
 				using (XmlReader reader = XmlReader.Create(new StringReader(xmlText), settings, context)) {
 					while (reader.Read()) {
 					}
 				}
 			} catch (XmlException e) {
-				Add(e.Message, e.LineNumber, e.LinePosition, new XmlSchemaException(e.Message, e, e.LineNumber, e.LinePosition));
+				Add(e.Message, e.LineNumber, e.LinePosition, new XmlSchemaException(e.Message, e, e.LineNumber, e.LinePosition), e.SourceUri == context.BaseURI);
 				return false;
 			}
 			return true;
 		}
 
-		private void Add(string message, int line, int position, XmlSchemaException e)
+		/// <param name="inDocument">エラーが検証する文書のものか（スキーマやDTDのファイルのエラーは、位置を返さない）</param>
+		private void Add(string message, int line, int position, XmlSchemaException e, bool inDocument)
 		{
 			m_messages.Add("行 " + line + ", 列 " + position + ": " + message);
-			if (line >= 1 && position >= 1) {
+			if (inDocument && line >= 1 && position >= 1) {
 				m_exceptions.Add(e);
 			}
 		}

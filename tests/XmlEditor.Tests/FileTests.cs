@@ -52,6 +52,30 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void ARejectedRootNameLeavesTheOpenDocumentToBeSavedUnchanged()
+		{
+			string path = App.File("n1.xml", "<n1><a>1</a></n1>");
+			App.Load(form, path);
+			App.Get<TextBox>(form, "textBox1").Text = "bad name";
+			App.Get<TextBox>(form, "textBox2").Text = "1.0";
+			Assert.Equal(new[] { "XML形式エラー" }, App.Click(form, "miCreateNew"));
+			App.Click(form, "miSave", Modal.Press(DialogResult.OK));
+			Assert.Contains("<a>1</a>", File.ReadAllText(path));
+		}
+
+		[Fact]
+		public void ANeverSavedDocumentSyncsAndValidatesWithoutABaseFolder()
+		{
+			App.Get<TextBox>(form, "textBox1").Text = "root";
+			App.Click(form, "miCreateNew");
+			RichTextBoxEx source = App.Get<RichTextBoxEx>(form, "richTextBox1");
+			source.Text += "<!--x-->";
+			Assert.Empty(App.Click(form, "miSyncSourceToTree"));
+			Assert.Equal(XmlNodeType.Comment, Document.LastChild.NodeType);
+			Assert.Equal(new[] { "XmlEditor" }, App.Click(form, "miValidation", Modal.Press(DialogResult.OK)));
+		}
+
+		[Fact]
 		public void OpenLoadsTheChosenFileShowsOtherTextPlainAndListsRecentFilesNewestFirst()
 		{
 			string a = App.File("a.xml", "<a/>");

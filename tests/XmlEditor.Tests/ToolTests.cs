@@ -191,6 +191,16 @@ namespace XmlEditor.Tests
 		}
 
 		[Fact]
+		public void AnErrorInTheSchemaFileIsListedAndOnlyPlacesInTheDocumentAreMarked()
+		{
+			string xml = App.File("ncref.xml", "<root xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xsi:noNamespaceSchemaLocation=\"nc.xsd\"><a>1</a></root>");
+			File.WriteAllText(Path.Combine(Path.GetDirectoryName(xml), "nc.xsd"), "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\">\n<xs:element name=\"root\">\n<xs:complexType>\n<xs:sequence>\n<xs:element name=\"a\" type=\"xs:noSuchType\"/>\n</xs:sequence>\n</xs:complexType>\n</xs:element>\n</xs:schema>");
+			App.Load(form, xml);
+			App.Click(form, "miValidation");
+			Assert.Contains("行 5", ResultText());
+		}
+
+		[Fact]
 		public void ASchemaThatDoesNotCompileIsReportedAndTheProgramGoesOn()
 		{
 			string xsd = App.File("bad.xsd", "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"r\" type=\"xs:noSuchType\"/></xs:schema>");
